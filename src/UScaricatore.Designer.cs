@@ -1,0 +1,6 @@
+namespace Norrarel
+{
+    partial class UScaricatore
+    {
+    }
+}
