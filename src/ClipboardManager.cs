@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
-using Norrarel.EditorStack;
 
 
 namespace Norrarel

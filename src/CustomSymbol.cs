@@ -669,7 +669,7 @@ namespace Norrarel
 		public override void MouseMove (System.Windows.Forms.MouseEventArgs e)
 		{
 			base.MouseMove(e);
-			if(_Selected && Commons.Action == Actions.None || Commons.Action == Actions.Wire)
+			if(_Selected && Commons.Action == Actions.Selection || Commons.Action == Actions.Wire)
 			{
 				OverPin = IsMouseOverConnection((PointF)e.Location);
 				

@@ -536,7 +536,7 @@ namespace Norrarel
         /// </summary>
         private void Form_HelpRequested(object sender, HelpEventArgs hlpevent)
         {
-            Norrarel.ToolsPrograms.GuideCommand.ShowTopic(new Norrarel.Export.Topic(Export.Topic.SearchTypeEnum.KnownCategory, "QUADRIVIEW"));
+            Norrarel.GuideCommand.ShowTopic(new Norrarel.Topic(Topic.SearchTypeEnum.KnownCategory, "QUADRIVIEW"));
         }
     }
 }

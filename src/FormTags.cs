@@ -301,23 +301,23 @@ namespace Norrarel
 			// remove doppioni inexsistenti
 			{
 				List<TreeNode> tntoberemoved = new List<TreeNode>();
-				foreach (TreeNode tn in treeView1.Nodes)
+				foreach (TreeNode tnode in treeView1.Nodes)
 				{// controllo che non esista effettivamente un banner con il nome esistente
 					bool tonext = false;
 					foreach (Tag ut in Tags)
 					{
-						if(tn.Text == ut.text)
+						if(tnode.Text == ut.text)
 						{
 							tonext = true; break;
 						}
 					}
 
-					if(!tonext) tntoberemoved.Add(tn);
+					if(!tonext) tntoberemoved.Add(tnode);
 				}
 
-				foreach (TreeNode tn in tntoberemoved)
+				foreach (TreeNode tnode in tntoberemoved)
 				{
-					treeView1.Nodes.Remove(tn);
+					treeView1.Nodes.Remove(tnode);
 				}
 
 				// Raised after every rebuild, so subscribers hear about each edit, add and remove,

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Norrarel.ToolsPrograms.QuadroDrawer.Windows;
-using Norrarel.ToolsPrograms.QuadroDrawer.Selections.Windows;
 using Norrarel.QuadroDrawer;
 using System.Windows.Forms;
 using System.Runtime.Serialization;

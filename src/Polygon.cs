@@ -274,7 +274,7 @@ namespace Norrarel
             {
                 // Hover and selection track the cursor only when no button is held, so a drag
                 // keeps the points picked at its start.
-                if (Commons.Action == Actions.Move || Commons.Action == Actions.None || Commons.Action == Actions.Delete)
+                if (Commons.Action == Actions.Move || Commons.Action == Actions.Selection || Commons.Action == Actions.Delete)
                 {
                     DetectHoverPoint(e.Location);
                     if (e.Button == MouseButtons.None)
@@ -289,7 +289,7 @@ namespace Norrarel
         public override void MouseDown(MouseEventArgs e)
         {
             base.MouseDown(e);
-            if (Commons.Action == Actions.Delete || Commons.Action == Actions.None || Commons.Action == Actions.Move)
+            if (Commons.Action == Actions.Delete || Commons.Action == Actions.Selection || Commons.Action == Actions.Move)
             {
                 SelectPoint(e.Location);
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using Norrarel.IEC.Tools;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using System.Collections.Generic;

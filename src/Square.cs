@@ -179,7 +179,7 @@ namespace Norrarel
 
 
             //SELECTED POINT DRAW********
-            if (this.IsPointSelected && this.SelectedScaleRef != SquareRef.fixed_point
+            if (this.IsPointSelected && this.SelectedScaleRef != SquareRef.none
                 && Commons.Action == Actions.Scale)
             {
                 System.Drawing.RectangleF bnd = this.gp.GetBounds();

@@ -158,7 +158,7 @@ namespace Norrarel
                 _Hover = false;
             }
             // se è selezionata e il SquareRef è cliccato faccio vediamo che posso farci
-            if (IsPointSelected == true && SelectedScaleRef != SquareRef.Default
+            if (IsPointSelected == true && SelectedScaleRef != SquareRef.none
                 && Commons.Action == Actions.Scale)
             {
                 RectangleF bounds = gp.GetBounds();

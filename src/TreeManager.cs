@@ -104,6 +104,47 @@ namespace Norrarel
             treeview.ExpandAll();
         }
 
+        /// <summary>
+        /// Shows every panel of a multi-root tree: one root per panel, tagged with its Quadro, with
+        /// the panel's components below it.
+        /// </summary>
+        public void ConvertFromQuadroToRawData(System.Windows.Forms.TreeView treeview, MultiRootTree tree)
+        {
+            treeview.Nodes.Clear();
+            foreach (Node root in tree.Roots)
+            {
+                System.Windows.Forms.TreeNode treenode = new System.Windows.Forms.TreeNode(root.Name);
+                treenode.Tag = root.Tag;
+                foreach (Node nodechild in root.Child)
+                {
+                    System.Windows.Forms.TreeNode treenodechild = new System.Windows.Forms.TreeNode();
+                    TreeCopyNavigateA(treenodechild, nodechild);
+                    treenode.Nodes.Add(treenodechild);
+                }
+                treeview.Nodes.Add(treenode);
+            }
+            treeview.ExpandAll();
+        }
+
+        /// <summary>
+        /// Every checked node of the view, at any depth.
+        /// </summary>
+        public System.Collections.Generic.List<System.Windows.Forms.TreeNode> GetCheckedNodes(System.Windows.Forms.TreeView treeview)
+        {
+            System.Collections.Generic.List<System.Windows.Forms.TreeNode> ret = new System.Collections.Generic.List<System.Windows.Forms.TreeNode>();
+            GetCheckedNodesA(treeview.Nodes, ret);
+            return ret;
+        }
+
+        private void GetCheckedNodesA(System.Windows.Forms.TreeNodeCollection nodes, System.Collections.Generic.List<System.Windows.Forms.TreeNode> ret)
+        {
+            foreach (System.Windows.Forms.TreeNode treenode in nodes)
+            {
+                if (treenode.Checked) ret.Add(treenode);
+                GetCheckedNodesA(treenode.Nodes, ret);
+            }
+        }
+
         private void TreeCopyNavigateA(System.Windows.Forms.TreeNode treenode, Node node)
         {
             treenode.Text = node.Name;

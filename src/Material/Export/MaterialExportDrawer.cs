@@ -69,7 +69,7 @@ namespace Norrarel.Material.Export
             MaterialDisplayPropertyes materialDisplayPropertyes,
             float Total, int iva, float TotalIVA)
         {
-            DrawingDataGrid.DrawingDataGrid dgv = CreateGridView(Items, imgset, materialDisplayPropertyes);
+            DrawingDataGrid dgv = CreateGridView(Items, imgset, materialDisplayPropertyes);
             return DrawToBitmap(dgv, imgset, Total, iva, TotalIVA);
         }
 
@@ -79,12 +79,12 @@ namespace Norrarel.Material.Export
         /// Builds an in-memory table with one column per visible display item and one row per
         /// enabled item, with cells in the same order as the columns.
         /// </summary>
-        private DrawingDataGrid.DrawingDataGrid CreateGridView(List<ICommonMaterialItem> MaterialItems,
+        private DrawingDataGrid CreateGridView(List<ICommonMaterialItem> MaterialItems,
             MaterialExportImageSettings imgset,
             MaterialDisplayPropertyes materialDisplayPropertyes)
         {
             // out return table
-            DrawingDataGrid.DrawingDataGrid ParsedDataGridView = new DrawingDataGrid.DrawingDataGrid();
+            DrawingDataGrid ParsedDataGridView = new DrawingDataGrid();
             // Columnn counter
             int ColumnCount = 0;
             // controllo che colononme bisogna usare
@@ -199,7 +199,7 @@ namespace Norrarel.Material.Export
         /// Layout is done in unzoomed units: sizes are measured first, widths and heights summed
         /// with fixed padding, and only the final bitmap and transform are scaled by Zoom.
         /// </summary>
-        private Bitmap DrawToBitmap(DrawingDataGrid.DrawingDataGrid dataGridView,
+        private Bitmap DrawToBitmap(DrawingDataGrid dataGridView,
             MaterialExportImageSettings imgset,
             float Total, int Iva, float TotalIVA)
         {

@@ -114,6 +114,18 @@ namespace Norrarel.QuadroDrawer.Electric_Components {
             }
         }
         
+        internal static string BloccoMTE {
+            get {
+                return ResourceManager.GetString("BloccoMTE", resourceCulture);
+            }
+        }
+        
+        internal static string BloccoMTS {
+            get {
+                return ResourceManager.GetString("BloccoMTS", resourceCulture);
+            }
+        }
+        
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Norrarel.Custom;
-using Norrarel.Material.MaterialItemTypes.Operator;
 
 namespace Norrarel.Material.MaterialItemTypes.Gui
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Norrarel.ToolsPrograms.PicturePrinter;
 
 namespace Norrarel.ToolsPrograms.QuadroDrawer.Box
 {
