@@ -15,7 +15,7 @@ namespace Norrarel.Guide
     public partial class UGuide : UserControl
     {
         internal const string ContentsFile = "Sommario.dat";
-        internal static string GuidePath = Path.Combine(Application.StartupPath, Commons.GuideRelativePath);
+        internal static string GuidePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Commons.GuideRelativePath);
 
         public delegate void FinishSearchDelegate();
         public event FinishSearchDelegate FinishSearch;
