@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using Norrarel;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class PlanTests
 {
 	internal static void Mouse(Drawer d, string handler, int x, int y, MouseButtons b = MouseButtons.Left)
@@ -24,6 +26,16 @@ public class PlanTests
 		Mouse(d, "Drawer_MouseUp", x2, y2);
 	}
 
+	/// <summary>A drawer on a shown form: shapes build their paths while painted.</summary>
+	internal static Drawer ShownDrawer()
+	{
+		var d = new Drawer { Dock = DockStyle.Fill };
+		var f = new Form { Width = 800, Height = 600 };
+		f.Controls.Add(d);
+		f.Show();
+		return d;
+	}
+
 	internal static int ShapeCount(Drawer d)
 	{
 		return ((System.Collections.IList)typeof(Drawer).GetField("Shapes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d)).Count;
@@ -32,7 +44,7 @@ public class PlanTests
 	[Fact]
 	public void SavedPlanOpensWithItsShapes()
 	{
-		var d = new Drawer();
+		var d = ShownDrawer();
 		DrawLine(d, 10, 10, 100, 100);
 		DrawLine(d, 20, 200, 150, 200);
 		Assert.Equal(2, ShapeCount(d));
@@ -40,7 +52,7 @@ public class PlanTests
 		IFormatter f = new BinaryFormatter();
 		d.Save(ms, ref f, "plan.nrl");
 		ms.Position = 0;
-		var d2 = new Drawer();
+		var d2 = ShownDrawer();
 		d2.Open(ms, ref f, "plan.nrl");
 		Assert.Equal(2, ShapeCount(d2));
 	}
