@@ -175,7 +175,7 @@ namespace Norrarel.Material
             value = value.Replace('.', ',');
 
             float val = 0;
-            bool result = float.TryParse(value, out val);
+            bool result = float.TryParse(value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, new System.Globalization.CultureInfo("it-IT"), out val);
             if (result)
             {
                 if (val < 0)
@@ -519,7 +519,7 @@ namespace Norrarel.Material
 
                 strcf = strcf.Replace('.', ',');
 
-                float.TryParse(strcf, out cf);
+                float.TryParse(strcf, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, new System.Globalization.CultureInfo("it-IT"), out cf);
                 int.TryParse(r.Cells[3].FormattedValue.ToString(), out cc);
 
                 cf = (float)Math.Round(cf, 2);
@@ -706,7 +706,7 @@ namespace Norrarel.Material
                 DataGridViewComboBoxCell combocell = new DataGridViewComboBoxCell();
                 object[] items = new object[] { "Manuale", "Da schema", "Libreria default", "Libreria utente" };
                 combocell.Items.AddRange(items);
-                newrow.Cells[2] = combocell;
+                newrow.Cells.RemoveAt(2); newrow.Cells.Insert(2, combocell);
                 combocell.ReadOnly = true;
                 
                 
@@ -979,7 +979,7 @@ namespace Norrarel.Material
                 DataGridViewComboBoxCell combocell = new DataGridViewComboBoxCell();
                 object[] items = new object[] { "Manuale", "Da schema", "Libreria default", "Libreria utente" };
                 combocell.Items.AddRange(items);
-                newrow.Cells[2] = combocell;
+                newrow.Cells.RemoveAt(2); newrow.Cells.Insert(2, combocell);
                 combocell.ReadOnly = true;
 
                 if (comp is MaterialItemTypes.MaterialDefaultComponents)
