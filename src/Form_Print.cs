@@ -673,6 +673,38 @@ namespace Norrarel
         }
 
         /// <summary>
+        /// The floor-plan pages for Form_MainPrint's PlanimetryPrintEvent: the DrawPreviewEvent
+        /// image stretched onto one page (StretchToFit) or cut into page-sized tiles. Returns null
+        /// when no image comes back.
+        /// </summary>
+        public System.Collections.Generic.List<Bitmap> GetPages(PrintSettings ps, Rectangle PageSize)
+        {
+            this.ImageToPrint = this.RequestGraphics(ps);
+            if (this.ImageToPrint == null)
+            {
+                return null;
+            }
+            System.Collections.Generic.List<Bitmap> pages = new System.Collections.Generic.List<Bitmap>();
+            if (ps.StretchToFit)
+            {
+                pages.Add(this.StrechImage(PageSize));
+            }
+            else
+            {
+                // SubdivideImage counts the tiles while it cuts, so _pageTotal is known after page 1.
+                int n = 0;
+                do
+                {
+                    pages.Add(this.SubdivideImage(++n, PageSize));
+                }
+                while (n < this._pageTotal);
+            }
+            this.ImageToPrint.Dispose();
+            this.ImageToPrint = null;
+            return pages;
+        }
+
+        /// <summary>
         /// StartPage is zero-based, so the counter is clamped to the range 0.._pageTotal-1.
         /// </summary>
         private void toolStripButton2_Click_1(object sender, EventArgs e)
