@@ -1356,7 +1356,7 @@ namespace Norrarel
             {
                 Wire W = Wires[i];
                 if (W != null)
-                    W.Draw(g, ref Points, ref MarkedPoints);
+                    W.Draw(g, ref Points, ref MarkedPoints, markConnection, markInterconnection, wireColor);
             }
             foreach (RectangleF rec in Points)
             {

@@ -317,17 +317,56 @@ namespace Norrarel
             }
 
         }
+        // The curve passes through gp.PathPoints 0, 3, 6...: one Bezier segment of three points
+        // per CurvePoint, so only those indices are hit and the curve is rebuilt through them.
         private void DetectHoverPoint(Point Location)
         {
+            HoverPoints.Clear();
+            PointF[] P = gp.PathPoints;
+            for (int i = 0; i < P.Length; i += 3)
+            {
+                if (Location.X - 3 < P[i].X && Location.X + 3 > P[i].X && Location.Y - 3 < P[i].Y && Location.Y + 3 > P[i].Y)
+                    HoverPoints.Add(i);
+            }
         }
         private void SelectPoint(Point Location)
         {
+            SelectedPoints.Clear();
+            PointF[] P = gp.PathPoints;
+            for (int i = 0; i < P.Length; i += 3)
+            {
+                if (Location.X - 3 < P[i].X && Location.X + 3 > P[i].X && Location.Y - 3 < P[i].Y && Location.Y + 3 > P[i].Y)
+                    SelectedPoints.Add(i);
+            }
         }
         private void MoveSelectedPoint(PointF move)
         {
+            if (SelectedPoints.Count == 0)
+                return;
+            PointF[] P = gp.PathPoints;
+            CurvePoints.Clear();
+            for (int i = 0; i < P.Length; i += 3)
+                CurvePoints.Add(SelectedPoints.Contains(i) ? move : P[i]);
+            gp.Reset();
+            gp.AddCurve(CurvePoints.ToArray(), _tension);
         }
         private void Delete()
         {
+            if (SelectedPoints.Count == 0)
+                return;
+            PointF[] P = gp.PathPoints;
+            List<PointF> rest = new List<PointF>();
+            for (int i = 0; i < P.Length; i += 3)
+                if (!SelectedPoints.Contains(i))
+                    rest.Add(P[i]);
+            // At least two points must remain.
+            if (rest.Count < 2)
+                return;
+            CurvePoints = rest;
+            gp.Reset();
+            gp.AddCurve(CurvePoints.ToArray(), _tension);
+            SelectedPoints.Clear();
+            HoverPoints.Clear();
         }
         public override void Move(PointF move, PointF MouseCordinates, PointF MouseRef)
         {

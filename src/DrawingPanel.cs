@@ -365,13 +365,13 @@ namespace Norrarel
 		/// <summary>
 		/// Popola la barra ad albero
 		/// </summary>
-		private void PopulateTreeView()
+		public void PopulateTreeView()
 		{
 			pictureBox1.Image = null;
 			textBox_Name.Text = "";
 			textBox_Description.Text = "";
 			treeView1.Nodes.Clear();
-			PopulateTreeView(Application.StartupPath + "\\Symbols" , null);
+			PopulateTreeView(Path.Combine(Application.StartupPath, "Symbols"), null);
 		}
 		private void PopulateTreeView(string baseDirectory, TreeNode parentNode)
 		{
@@ -381,7 +381,7 @@ namespace Norrarel
 				TreeNode node = new TreeNode();
 				// The node text is the last path segment. Tag keeps the full path, without a
 				// trailing backslash, for SaveData and SearchTreeView.
-				int div = (dir.LastIndexOf('\\')+1);
+				int div = (dir.LastIndexOf(Path.DirectorySeparatorChar)+1);
 				int len = dir.Length-div;
 				node.Text = dir.Substring(div,len);
 				node.Tag = dir;
@@ -931,7 +931,7 @@ namespace Norrarel
 			//
 			if (File.Exists(FileName) == true) {
 				try  {
-					string dirchk = Application.StartupPath + "\\Symbols\\";
+					string dirchk = Path.Combine(Application.StartupPath, "Symbols") + Path.DirectorySeparatorChar;
 					// A path shorter than the Symbols prefix makes Substring throw; the catch
 					// below then reports it as a load error.
 					if (FileName.Substring(0,dirchk.Length) != dirchk) {
@@ -946,7 +946,7 @@ namespace Norrarel
 					//
 					// selezioniamo il nodo nella treview e lo apriamo
 					//
-					string node = FileName.Substring(0,FileName.LastIndexOf('\\'));
+					string node = FileName.Substring(0,FileName.LastIndexOf(Path.DirectorySeparatorChar));
 					SearchTreeView(node);
 				} catch {
 					MessageBox.Show("Error deserializing", "Internal error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -974,7 +974,7 @@ namespace Norrarel
 				//
 				if (File.Exists(openFileDialog1.FileName) == true) {
 					try  {
-						string dirchk = Application.StartupPath + "\\Symbols\\";
+						string dirchk = Path.Combine(Application.StartupPath, "Symbols") + Path.DirectorySeparatorChar;
 						if (openFileDialog1.FileName.Substring(0,dirchk.Length) != dirchk) {
 							MessageBox.Show("La directory deve contenere il percorso: " + dirchk ,"File non valido" ,MessageBoxButtons.OK, MessageBoxIcon.Hand);
 							return;
@@ -990,7 +990,7 @@ namespace Norrarel
 						//
 						// selezioniamo il nodo nella treview e lo apriamo
 						//
-						string node = openFileDialog1.FileName.Substring(0,openFileDialog1.FileName.LastIndexOf('\\'));
+						string node = openFileDialog1.FileName.Substring(0,openFileDialog1.FileName.LastIndexOf(Path.DirectorySeparatorChar));
 						SearchTreeView(node);
 					} catch {
 						MessageBox.Show("Error deserializing", "Internal error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

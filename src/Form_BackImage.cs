@@ -71,15 +71,6 @@ namespace Norrarel
 		private NumericUpDown numericUpDown_OffsetX;
 		private ToolStripButton toolStripButton1;
 
-		[DllImport("gdi32.dll")]
-		private static extern IntPtr CreateDC(string strDriver, string strDevice, string strOutput, IntPtr pData);
-		[DllImport("gdi32.dll")]
-		private static extern bool DeleteDC(IntPtr hdc);
-		[DllImport("gdi32.dll")]
-		private static extern int GetPixel(IntPtr hdc, int x, int y);
-		[DllImport("user32.dll")]
-		private static extern bool GetCursorPos(ref Point lpPoint);
-
 		public Form_BackImage()
 		{
 			this.InitializeComponent();	
@@ -152,7 +143,7 @@ namespace Norrarel
 			this.trackBar_soglia_green.Value = this.ImageProp.BWSettings.TreshG;
 			this.trackBar_soglia_blue.Value = this.ImageProp.BWSettings.TreshB;
 			this.trackBar_weight_red.Value = this.ImageProp.BWSettings.WeightR;
-			this.trackBar_weight_green.Value = this.ImageProp.BWSettings.WeightR;
+			this.trackBar_weight_green.Value = this.ImageProp.BWSettings.WeightG;
 			this.trackBar_weight_blue.Value = this.ImageProp.BWSettings.WeightB;
 			this.checkBox_BWEnabled.Checked = this.ImageProp.BWEnabled;
 			this.checkBox_EdgeDeetectionEnabled.Checked = this.ImageProp.EdgeDetection;
@@ -208,19 +199,19 @@ namespace Norrarel
 			}
 		}
 
-		private Color GetExtColor()
+		private Color GetExtColor(Control c, Point pt)
 		{
-			// Screen device context, so the pixel under the cursor is read in screen coordinates
-			// whatever window is there.
-			IntPtr hdc = CreateDC("Display", null, null, IntPtr.Zero);
-			Point pt = new Point();
-			GetCursorPos(ref pt);
-			int pc = GetPixel(hdc, pt.X, pt.Y);
-			DeleteDC(hdc);
-			// GetPixel returns a COLORREF laid out 0x00BBGGRR, so red is the low byte. 0x00336699
-			// gives R=0x99, G=0x66, B=0x33. A failed read (CLR_INVALID, all bits set) comes out as
-			// white.
-			return Color.FromArgb(pc&0xff, (pc&0xff00)>>8, (pc&0xff0000)>>16);
+			// The preview is drawn into a bitmap as shown and the pixel under the cursor is read;
+			// outside the preview the colour is white.
+			if (!c.ClientRectangle.Contains(pt))
+			{
+				return Color.White;
+			}
+			using (Bitmap b = new Bitmap(c.Width, c.Height))
+			{
+				c.DrawToBitmap(b, c.ClientRectangle);
+				return b.GetPixel(pt.X, pt.Y);
+			}
 		}
 
 		private void LoadImage()
@@ -268,8 +259,8 @@ namespace Norrarel
 
 		private void autosizePicture1_MouseMove(object sender, MouseEventArgs e)
 		{
-			// Samples the screen pixel under the cursor on every move over the result preview.
-			this.pictureBox_TranspColor.BackColor = this.GetExtColor();			
+			// Samples the preview pixel under the cursor on every move over the result preview.
+			this.pictureBox_TranspColor.BackColor = this.GetExtColor((Control)sender, e.Location);			
 		}
 
 		private void autosizePicture1_MouseClick(object sender, MouseEventArgs e)
@@ -311,7 +302,7 @@ namespace Norrarel
 
 		private void trackBar_weight_green_Scroll(object sender, EventArgs e)
 		{
-			ImageProp.BWSettings.WeightR = trackBar_weight_green.Value;
+			ImageProp.BWSettings.WeightG = trackBar_weight_green.Value;
 		}
 
 		private void trackBar_weight_blue_Scroll(object sender, EventArgs e)

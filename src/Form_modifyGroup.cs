@@ -18,8 +18,7 @@ namespace Norrarel
         /// </summary>
         private void button_Ok_Click(object sender, EventArgs e)
         {
-            // A relative name is checked against the process working directory.
-            if (Directory.Exists(textBox_GroupName.Text))
+            if (Directory.Exists(Application.StartupPath + "\\Symbols\\" + textBox_GroupName.Text))
             {
                 MessageBox.Show("Il gruppo esiste già");
                 return;

@@ -21,7 +21,7 @@ namespace Norrarel {
         }
 
         private ToolStripPanel MainToolstrip;
-        private string ComponentsDir = Application.StartupPath + "\\Symbols";
+        private string ComponentsDir = Path.Combine(Application.StartupPath, "Symbols");
         public delegate void CustomSymbolReadyDelegate();
         public CustomSymbolReadyDelegate CustomSymbolReady;
 
@@ -154,7 +154,7 @@ namespace Norrarel {
                 foreach(string tmpDir in Directories) {
                     // Folder name after the last backslash becomes the group label, e.g.
                     // "...\Symbols\Motori" gives "Motori".
-                    string name = tmpDir.Substring(tmpDir.LastIndexOf('\\') + 1);
+                    string name = tmpDir.Substring(tmpDir.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
                     ToolStripSplitButton button = new ToolStripSplitButton();
                     button.ToolTipText = "Gruppo " + name;
