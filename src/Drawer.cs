@@ -824,6 +824,9 @@ namespace Norrarel {
                       itemdeleted = true;
                     }
                   }
+                  else if (shap is CurveLine && (shap as CurveLine).SelectedInternalPoints() == 1) {
+                    shap.MouseDown(e);
+                  }
                   else {
 
                     // Remove shape from connection manager
