@@ -106,7 +106,7 @@ namespace Norrarel.Updates
             // 
             // imageList_LVI
             // 
-            this.imageList_LVI.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject ("imageList_LVI.ImageStream")));
+            this.imageList_LVI.Images.AddRange (new System.Drawing.Image [] { new System.Drawing.Bitmap (16, 16), new System.Drawing.Bitmap (16, 16), new System.Drawing.Bitmap (16, 16) });
             this.imageList_LVI.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList_LVI.Images.SetKeyName (0, "ico_info.ico");
             this.imageList_LVI.Images.SetKeyName (1, "!3.ico");
