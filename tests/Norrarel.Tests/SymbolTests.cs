@@ -16,7 +16,7 @@ public class SymbolTests
 
 	static void Call(object o, string name, params object[] args)
 	{
-		o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+		o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance, null, Array.ConvertAll(args, a => a == null ? typeof(object) : a.GetType()), null).Invoke(o, args);
 	}
 
 	// A click on one cell of DrawingPanel's grid (column x, row y)
@@ -180,5 +180,31 @@ public class SymbolTests
 		Color pick = ((PictureBox)Get(f, "pictureBox_TranspColor")).BackColor;
 		Assert.True(pick.G < 200);
 		f.Dispose();
+	}
+
+	[Fact]
+	public void PanelSymbolSavedIsOnPanelSymbolsBar()
+	{
+		string dir = Path.Combine(Application.StartupPath, "QuadroSymbols");
+		bool existed = Directory.Exists(dir);
+		var f = new Form_QuadroSymbolEditor();
+		((TextBox)Get(f, "textBox_Name")).Text = "Interruttore";
+		var ed = (Norrarel.Tools.Symbols_Generator.UImageEditor)Get(f, "uImageEditor_Symbol");
+		ed.Action = Norrarel.Tools.Symbols_Generator.UImageEditor.Actions.FillBox;
+		Call(ed, "OnMouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 20, 20, 0));
+		Call(ed, "OnMouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 200, 200, 0));
+		try
+		{
+			Call(f, "toolStripButton_Save_Click", null, EventArgs.Empty);
+			var bar = new ToolbarSymbolMng(new ToolStripPanel(), 0);
+			var tag = (QuadroCustomTag)((ToolStrip)Get(bar, "ts")).Items["Interruttore"].Tag;
+			Assert.Equal(2, tag.numeromoduli);
+			Assert.Equal(Color.Black.ToArgb(), tag.ComponentSymbol.GetPixel(10, 10).ToArgb());
+		}
+		finally
+		{
+			if (existed) File.Delete(Path.Combine(dir, "Interruttore.eqm"));
+			else Directory.Delete(dir, true);
+		}
 	}
 }
