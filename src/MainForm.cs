@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -24,6 +25,8 @@ namespace Norrarel
         private ToolbarComponentMng toolbarComponentMng;
         private ToolbarSymbolMng toolbarSymbolMng;
         private DistToolStripMng distToolStripMng;
+        private GuideHandler guideHandler = new GuideHandler();
+        private Updates.Form_Updates formUpdates;
 
         /// <summary>
         /// The file each document was saved to or opened from, by window ID.
@@ -71,6 +74,8 @@ namespace Norrarel
             base.OnShown(e);
             Commons.Trial.Check();
             UpdateTitle();
+            formUpdates = new Updates.Form_Updates();
+            formUpdates.FormClosing += new FormClosingEventHandler(formUpdates_FormClosing);
             if (Commons.FileToOpen.Length > 0 && File.Exists(Commons.FileToOpen))
                 OpenFile(Commons.FileToOpen);
             else
@@ -92,6 +97,7 @@ namespace Norrarel
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
+            if (formUpdates != null) formUpdates.Dispose();
             notifyIcon1.Visible = false;
             notifyIcon1.Dispose();
             base.OnFormClosed(e);
@@ -443,6 +449,184 @@ namespace Norrarel
         {
             if (SelectedWindow == null) return orig;
             return SelectedWindow.workPanel1.drawer1.TranformCordinates(orig);
+        }
+
+        #endregion
+
+        #region Print and export
+
+        /// <summary>
+        /// Runs a page producer on the window's thread (the print window asks from its worker)
+        /// and marks the pages in trial mode.
+        /// </summary>
+        private List<Bitmap> Pages(Func<List<Bitmap>> producer)
+        {
+            return Commons.Trial.SignBitmap((List<Bitmap>)Invoke(producer));
+        }
+
+        private void menuItem_Print_Click(object sender, EventArgs e)
+        {
+            Window w = SelectedWindow;
+            if (w == null) return;
+            Form_Print planpages = new Form_Print();
+            planpages.DrawPreviewEvent += new Form_Print.DrawPreviewDelegate(w.workPanel1.drawer1.Print);
+            DrawerDist dd = w.workPanel1.distribution1.drawerDist1;
+            Print.Form_MainPrint p = new Print.Form_MainPrint();
+            p.PlanimetryPrintEvent += (ps, page) => Pages(() => planpages.GetPages(ps, page));
+            p.QuadroRelationTreePrintEvent += (ps, page) => Pages(() => dd.PrintRelationsTree(ps, page));
+            p.QuadroRelationPrintEvent += (ps, page) => Pages(() => dd.PrintRelations(ps, page));
+            p.QuadroSchemaPrintEvent += (ps, page) => Pages(() => dd.PrintSchema(ps, page));
+            p.QuadroDispositionPrintEvent += (ps, page) => Pages(() => dd.PrintBox(ps, page));
+            p.QuadroCombiPrintEvent += (ps, page) => Pages(() => dd.PrintCombiSchemaBox(ps, page));
+            p.MaterialPrintEvent += (ps, page) => Pages(() => w.workPanel1.material1.PrintToPrinter(ps, page));
+            p.ShowDialog(this);
+            p.Dispose();
+            planpages.Dispose();
+        }
+
+        private void menuItem_PrintPlan_Click(object sender, EventArgs e)
+        {
+            Window w = SelectedWindow;
+            if (w == null) return;
+            Form_Print p = new Form_Print();
+            Drawer d = w.workPanel1.drawer1;
+            p.DrawPreviewEvent += ps => Commons.Trial.SignBitmap(d.Print(ps));
+            p.PrintEvent += new Form_Print.PrintDelegate(d.Print);
+            p.ShowDialog(this);
+            p.Dispose();
+        }
+
+        private void menuItem_PrintQuadri_Click(object sender, EventArgs e)
+        {
+            Window w = SelectedWindow;
+            if (w == null) return;
+            Form_QuadroPrint p = new Form_QuadroPrint();
+            DrawerDist dd = w.workPanel1.distribution1.drawerDist1;
+            p.DrawPreviewEvent += (ps, page) => Commons.Trial.SignBitmap(dd.PrintAll(ps, page));
+            p.ShowDialog(this);
+            p.Dispose();
+        }
+
+        /// <summary>
+        /// The export window clips, sizes and saves the image its producer draws.
+        /// </summary>
+        private void ShowExportImage(Form_QuadroExportImage.DrawPreviewDelegate producer)
+        {
+            Form_QuadroExportImage f = new Form_QuadroExportImage();
+            f.DrawPreviewEvent += imgset => Commons.Trial.SignBitmap(producer(imgset));
+            f.DrawImage();
+            f.ShowDialog(this);
+            f.Dispose();
+        }
+
+        private void menuItem_ExportPlanImage_Click(object sender, EventArgs e)
+        {
+            Window w = SelectedWindow;
+            if (w == null) return;
+            ShowExportImage(imgset => w.workPanel1.drawer1.PrintToImage(Commons.exportimagesettings));
+        }
+
+        private void menuItem_ExportQuadroImage_Click(object sender, EventArgs e)
+        {
+            Window w = SelectedWindow;
+            if (w == null) return;
+            Quadro q = w.workPanel1.distribution1.treeDistViewer1.GetSelQuadro();
+            if (q == null)
+            {
+                MessageBox.Show("Selezionare un quadro nella scheda Schema.", Commons.ApplicationText, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            ShowExportImage(imgset => w.workPanel1.distribution1.drawerDist1.PrintToImage(imgset, q));
+        }
+
+        private void menuItem_ExportMaterialImage_Click(object sender, EventArgs e)
+        {
+            Window w = SelectedWindow;
+            if (w == null) return;
+            ShowExportImage(imgset => w.workPanel1.material1.PrintToImage(Commons.materialexportimagesettings));
+        }
+
+        private void menuItem_ExportMaterialText_Click(object sender, EventArgs e)
+        {
+            Window w = SelectedWindow;
+            if (w == null) return;
+            SaveFileDialog sfd = new SaveFileDialog();
+            sfd.Filter = "Testo (*.txt)|*.txt";
+            if (sfd.ShowDialog(this) == DialogResult.OK) ExportMaterialText(w, sfd.FileName);
+        }
+
+        public void ExportMaterialText(Window w, string path)
+        {
+            File.WriteAllText(path, w.workPanel1.material1.ExportToText(new Material.ExportText.MaterialExportTextSettings()));
+        }
+
+        #endregion
+
+        #region Tools and help
+
+        private void menuItem_BackImage_Click(object sender, EventArgs e)
+        {
+            if (SelectedWindow != null) SelectedWindow.workPanel1.drawer1.ShowRecalcImageForm();
+        }
+
+        private void menuItem_Settings_Click(object sender, EventArgs e)
+        {
+            Window w = SelectedWindow;
+            if (w == null) return;
+            Form_Settings f = new Form_Settings();
+            f.SetSettings(w.workPanel1.AppSettings);
+            if (f.ShowDialog(this) == DialogResult.OK) w.workPanel1.AppSettings = f.GetSettings();
+            f.Dispose();
+        }
+
+        private void menuItem_SymbolEditor_Click(object sender, EventArgs e)
+        {
+            Form_SymbolEditor f = new Form_SymbolEditor();
+            f.ShowDialog(this);
+            f.Dispose();
+            toolbarComponentMng.PopulateItems();
+            SyncToolbars();
+        }
+
+        private void menuItem_QuadroSymbolEditor_Click(object sender, EventArgs e)
+        {
+            Form_QuadroSymbolEditor f = new Form_QuadroSymbolEditor();
+            f.ShowDialog(this);
+            f.Dispose();
+            toolbarSymbolMng.PopulateItems();
+            SyncToolbars();
+        }
+
+        private void menuItem_Guide_Click(object sender, EventArgs e)
+        {
+            GuideCommand.ShowTopic(null);
+        }
+
+        private void menuItem_Updates_Click(object sender, EventArgs e)
+        {
+            formUpdates.Show();
+            formUpdates.BringToFront();
+        }
+
+        /// <summary>
+        /// The update window hides instead of closing, so the checks go on.
+        /// </summary>
+        private void formUpdates_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (e.CloseReason != CloseReason.UserClosing) return;
+            e.Cancel = true;
+            formUpdates.Hide();
+        }
+
+        private void menuItem_About_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(AboutText(), "Informazioni", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        public string AboutText()
+        {
+            string reg = Commons.Trial.IsTrial ? "Versione di prova" : "Registrato a: " + Commons.Trial.RegisterName + " - " + Commons.Trial.RegisterSociety;
+            return Commons.ApplicationText + "\nVersione " + Commons.Version + "\n" + reg;
         }
 
         #endregion
