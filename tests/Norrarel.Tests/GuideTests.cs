@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Concurrent;
 using System.Drawing;
 using System.Linq;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading;
 using System.Windows.Forms;
 using Norrarel;
 using Norrarel.Guide;
@@ -30,14 +32,26 @@ public class GuideTests
 
 	static string Page(UGuide g) { return F<TextBox>(g, "textBox_Page").Text; }
 
+	// Mono posts WinForms completions to the first UI thread, maybe another test's: the search's
+	// completion is posted here and run by the test.
+	class Posts : SynchronizationContext
+	{
+		public readonly BlockingCollection<Action> Queue = new BlockingCollection<Action>();
+		public override void Post(SendOrPostCallback d, object state) { Queue.Add(() => d(state)); }
+	}
+
 	static ListView Search(string phrase)
 	{
 		UGuide g = Help(null);
 		bool done = false;
 		g.FinishSearch += () => done = true;
+		var posts = new Posts();
+		var old = SynchronizationContext.Current;
+		SynchronizationContext.SetSynchronizationContext(posts);
 		Help(new Topic(Topic.SearchTypeEnum.Phrase, phrase));
-		for (DateTime end = DateTime.Now.AddSeconds(10); !done && DateTime.Now < end; )
-			Application.DoEvents();
+		SynchronizationContext.SetSynchronizationContext(old);
+		Assert.True(posts.Queue.TryTake(out Action completed, 10000));
+		completed();
 		Assert.True(done);
 		return F<ListView>(g, "listView_Results");
 	}
