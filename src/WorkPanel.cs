@@ -94,6 +94,7 @@ namespace Norrarel
             this._AppSettings.DeSerialize(myStream, ref formatter, filename);
 
             this.drawer1.SetSettings(this._AppSettings);
+            this.distribution1.SetSettings(this._AppSettings);
             this.material1.SetSettings(this._AppSettings);
 
             this.drawer1.Open(myStream, ref formatter, filename);
