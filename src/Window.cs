@@ -89,8 +89,8 @@ namespace Norrarel
             pictureBox_TopLeft.Paint += new PaintEventHandler(pictureBox_TopLeft_Paint);
             // The Bitmap constructor throws if either image is missing from the Images folder
             // beside the executable.
-            ActiveFillet = new Bitmap(System.IO.Path.Combine(Application.StartupPath, "Images", "filettoattivo.jpg"));
-            InactiveFillet = new Bitmap(System.IO.Path.Combine(Application.StartupPath, "Images", "filettoinattivo.jpg"));
+            ActiveFillet = new Bitmap(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images", "filettoattivo.jpg"));
+            InactiveFillet = new Bitmap(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images", "filettoinattivo.jpg"));
             this.workPanel1.Selected = this.SelectingFromWorkingPanel;
             this.workPanel1.RefreshPropertyGrid = RefreshProperyGridChild;
             // This must run after the bitmaps are loaded, or the title bar's background would be
