@@ -282,6 +282,7 @@ namespace Norrarel.Print
             // printPreviewControl_Sim
             // 
             this.printPreviewControl_Sim.AutoZoom = false;
+            this.printPreviewControl_Sim.Zoom = 0.3D;
             this.printPreviewControl_Sim.Document = this.printDocument_Sim;
             this.printPreviewControl_Sim.Location = new Point(259, 430);
             this.printPreviewControl_Sim.Name = "printPreviewControl_Sim";

@@ -50,8 +50,8 @@ public class GuideTests
 		SynchronizationContext.SetSynchronizationContext(posts);
 		Help(new Topic(Topic.SearchTypeEnum.Phrase, phrase));
 		SynchronizationContext.SetSynchronizationContext(old);
-		Assert.True(posts.Queue.TryTake(out Action completed, 10000));
-		completed();
+		// Other open guides (a main window's) search too: their completions come first maybe
+		while (!done && posts.Queue.TryTake(out Action completed, 10000)) completed();
 		Assert.True(done);
 		return F<ListView>(g, "listView_Results");
 	}

@@ -14,8 +14,8 @@ using Xunit;
 public class SchemaTests
 {
 	const BindingFlags NP = BindingFlags.NonPublic | BindingFlags.Instance;
-	static T F<T>(object o, string name) => (T)o.GetType().GetField(name, NP).GetValue(o);
-	static void Call(object o, string name, params object[] a) => o.GetType().GetMethod(name, NP).Invoke(o, a);
+	internal static T F<T>(object o, string name) => (T)o.GetType().GetField(name, NP).GetValue(o);
+	internal static void Call(object o, string name, params object[] a) => o.GetType().GetMethod(name, NP).Invoke(o, a);
 
 	// The Schema tab as WorkPanel creates it, on a shown window
 	static TreeDistViewer Shown(out WorkPanel w)
@@ -28,7 +28,7 @@ public class SchemaTests
 		return w.distribution1.treeDistViewer1;
 	}
 
-	static TreeView NewPanel(TreeDistViewer t)
+	internal static TreeView NewPanel(TreeDistViewer t)
 	{
 		F<ToolStripButton>(t, "toolStripButton_new").PerformClick();
 		var tc = F<TabControl>(t, "tabControl_Quadro");
@@ -37,20 +37,20 @@ public class SchemaTests
 	}
 
 	// Right click on a node (or on empty space), then a context menu item
-	static void Menu(TreeDistViewer t, TreeView tv, TreeNode on, string item)
+	internal static void Menu(TreeDistViewer t, TreeView tv, TreeNode on, string item)
 	{
 		tv.SelectedNode = on;
 		F<ToolStripMenuItem>(t, item).PerformClick();
 	}
 
-	static DragEventArgs Drop(TreeView tv, TreeNode on, object data, DragDropEffects eff = DragDropEffects.Move)
+	internal static DragEventArgs Drop(TreeView tv, TreeNode on, object data, DragDropEffects eff = DragDropEffects.Move)
 	{
 		Point p = on == null ? new Point(5, tv.Height - 5) : new Point(on.Bounds.X + 2, on.Bounds.Y + 2);
 		p = tv.PointToScreen(p);
 		return new DragEventArgs(new DataObject(data), 0, p.X, p.Y, eff, eff);
 	}
 
-	static void Dialog<T>(Action open, Action<T> act) where T : Form
+	internal static void Dialog<T>(Action open, Action<T> act) where T : Form
 	{
 		Exception err = null;
 		var timer = new Timer { Interval = 100 };

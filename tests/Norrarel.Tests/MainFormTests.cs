@@ -1,0 +1,284 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Norrarel;
+using Xunit;
+using static SchemaTests;
+
+// The program as it starts: MainForm, its menus and toolbars, in trial mode.
+public class MainFormTests
+{
+	static void Click(MainForm f, string handler) => Call(f, handler, null, EventArgs.Empty);
+
+	static void Pump(Func<bool> done)
+	{
+		for (int i = 0; i < 200 && !done(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+	}
+
+	// Starts the main window; the registration window answers "Prova"
+	static MainForm Start()
+	{
+		var timer = new Timer { Interval = 50 };
+		timer.Tick += (s, e) =>
+		{
+			var reg = Application.OpenForms["Form_Registration"];
+			if (reg != null) ((Button)reg.Controls["button_Trial"]).PerformClick();
+		};
+		timer.Start();
+		var f = new MainForm();
+		f.Show();
+		Pump(() => f.SelectedWindow != null);
+		timer.Stop();
+		return f;
+	}
+
+	// Answers the modal message box with the given button (closing it answers Annulla)
+	static void Answer(Action open, DialogResult answer)
+	{
+		bool asked = false;
+		var timer = new Timer { Interval = 100 };
+		timer.Tick += (s, e) =>
+		{
+			Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && !(x is MainForm));
+			if (box == null) return;
+			asked = true;
+			Button b = box.Controls.OfType<Button>().FirstOrDefault(x => x.Text == answer.ToString());
+			if (b != null) b.PerformClick(); else box.Close();
+		};
+		timer.Start();
+		open();
+		timer.Stop();
+		Assert.True(asked);
+	}
+
+	static Drawer Plan(MainForm f) => f.SelectedWindow.workPanel1.drawer1;
+
+	static void Tab(MainForm f, int index)
+	{
+		WorkPanel wp = f.SelectedWindow.workPanel1;
+		F<TabControl>(wp, "tabControl1").SelectedIndex = index;
+		Call(wp, "tabControl1_Click", null, EventArgs.Empty);
+	}
+
+	// Click, move, click with the tool the toolbar button sets
+	static void Draw(MainForm f, string tool, int x1, int y1, int x2, int y2)
+	{
+		F<ToolStripButton>(f, "toolStripButton_" + tool).PerformClick();
+		Drawer d = Plan(f);
+		PlanTests.Mouse(d, "Drawer_MouseDown", x1, y1);
+		PlanTests.Mouse(d, "Drawer_MouseUp", x1, y1);
+		PlanTests.Mouse(d, "Drawer_MouseMove", x2, y2, MouseButtons.None);
+		PlanTests.Mouse(d, "Drawer_MouseDown", x2, y2);
+		PlanTests.Mouse(d, "Drawer_MouseUp", x2, y2);
+	}
+
+	// A panel with an MT, and a LOAD dropped on it from the palette
+	static TreeView Panel(MainForm f)
+	{
+		Tab(f, 1);
+		TreeDistViewer t = f.SelectedWindow.workPanel1.distribution1.treeDistViewer1;
+		TreeView tv = NewPanel(t);
+		Menu(t, tv, null, "magnetotermicoToolStripMenuItem");
+		var e = Drop(tv, tv.Nodes[0], (string)F<ToolStripButton>(f, "toolStripButton_LOAD").Tag);
+		Call(t, "treeView1_DragOver", tv, e);
+		Call(t, "treeView1_DragDrop", tv, e);
+		return tv;
+	}
+
+	static DataGridView MaterialRow(MainForm f)
+	{
+		Tab(f, 2);
+		var m = f.SelectedWindow.workPanel1.material1;
+		Call(m, "button_new_Click", null, EventArgs.Empty);
+		Call(m, "button_Insert_Click_1", null, EventArgs.Empty);
+		return F<DataGridView>(m, "dataGridView1");
+	}
+
+	[Fact]
+	public void StartsInTrialWithANewDocument()
+	{
+		MainForm f = Start();
+		Assert.True(Commons.Trial.IsTrial);
+		Assert.Contains("prova", f.Text);
+		Assert.Single(F<MdiMng>(f, "mdiMng1").GetAllWindows());
+		Assert.Contains("Versione di prova", f.AboutText());
+		Click(f, "menuItem_New_Click");
+		Assert.Equal(2, F<MdiMng>(f, "mdiMng1").GetAllWindows().Length);
+	}
+
+	[Fact]
+	public void DrawsWithTheToolbarThenUndoesRedoesCopiesAndZooms()
+	{
+		MainForm f = Start();
+		Drawer d = Plan(f);
+		Draw(f, "Line", 20, 20, 200, 20);
+		Draw(f, "Rectangle", 40, 60, 160, 140);
+		F<ToolStripTextBox>(f, "toolStripTextBox_Text").Text = "Quadro generale";
+		F<ToolStripButton>(f, "toolStripButton_Text").PerformClick();
+		PlanTests.Mouse(d, "Drawer_MouseDown", 60, 200);
+		PlanTests.Mouse(d, "Drawer_MouseUp", 60, 200);
+		Assert.Equal("Quadro generale", Commons.Text);
+		Assert.Equal(3, PlanTests.ShapeCount(d));
+		Click(f, "menuItem_Undo_Click");
+		Assert.Equal(2, PlanTests.ShapeCount(d));
+		Click(f, "menuItem_Redo_Click");
+		Assert.Equal(3, PlanTests.ShapeCount(d));
+
+		// Selecting the line shows it in the side panel
+		F<ToolStripButton>(f, "toolStripButton_Selection").PerformClick();
+		PlanTests.Mouse(d, "Drawer_MouseDown", 100, 20);
+		PlanTests.Mouse(d, "Drawer_MouseUp", 100, 20);
+		Assert.Contains(F<ShapeViewManager>(f, "shapeViewManager1").Controls.Cast<Control>(), c => c.Visible);
+		Click(f, "menuItem_Copy_Click");
+		Click(f, "menuItem_Paste_Click");
+		Assert.Equal(4, PlanTests.ShapeCount(d));
+
+		Click(f, "menuItem_ZoomIn_Click");
+		Assert.Equal(1.25f, F<float>(d, "ZoomFact"));
+		Click(f, "menuItem_Zoom100_Click");
+		Assert.Equal(1f, F<float>(d, "ZoomFact"));
+	}
+
+	[Fact]
+	public void TabsSwitchTheBarsAndThePaletteAddsComponents()
+	{
+		MainForm f = Start();
+		Assert.True(F<ToolStrip>(f, "toolStrip_Draw").Visible);
+		TreeView tv = Panel(f);
+		Assert.True(F<ToolStrip>(f, "toolStrip_Dist").Visible);
+		Assert.False(F<ToolStrip>(f, "toolStrip_Draw").Visible);
+		Assert.IsType<Load>(tv.Nodes[0].Nodes[0].Tag);
+		Assert.Single(MaterialRow(f).Rows);
+		Assert.False(F<ToolStrip>(f, "toolStrip_Dist").Visible);
+	}
+
+	[Fact]
+	public void SavedDocumentClosesAndOpensAgainAlsoFromTheCommandLine()
+	{
+		string path = Path.Combine(Path.GetTempPath(), "norrarel-test.nrl");
+		MainForm f = Start();
+		Draw(f, "Line", 20, 20, 200, 20);
+		Panel(f);
+		MaterialRow(f);
+		f.SaveFile(f.SelectedWindow, path);
+
+		// Annulla keeps the document open, No closes it without saving
+		Answer(() => Click(f, "menuItem_Close_Click"), DialogResult.Cancel);
+		Assert.NotNull(f.SelectedWindow);
+		Answer(() => Click(f, "menuItem_Close_Click"), DialogResult.No);
+		Assert.Null(f.SelectedWindow);
+
+		Commons.FileToOpen = path;
+		MainForm g = Start();
+		Commons.FileToOpen = string.Empty;
+		WorkPanel wp = g.SelectedWindow.workPanel1;
+		Assert.Equal("norrarel-test.nrl", g.SelectedWindow.GetName());
+		Assert.Equal(1, PlanTests.ShapeCount(wp.drawer1));
+		Assert.IsType<Load>(wp.distribution1.GetQuadri()[0].Tree.RootNode.Child[0].Tag);
+		Assert.Single(F<DataGridView>(wp.material1, "dataGridView1").Rows);
+		File.Delete(path);
+	}
+
+	[Fact]
+	public void PrintsAndExportsWithTheTrialMark()
+	{
+		MainForm f = Start();
+		Draw(f, "Line", 20, 20, 200, 20);
+		TreeView tv = Panel(f);
+		MaterialRow(f);
+		int marks = 0;
+		Commons.ShowToolTipDelegate count = (d, title, text, icon) => { if (title == "Demo") marks++; };
+		Commons.ShowToolTipEvent += count;
+
+		// Every page type of the print window gives marked pages
+		Dialog<Norrarel.Print.Form_MainPrint>(() => Click(f, "menuItem_Print_Click"), p =>
+		{
+			Pump(() => p.Enabled); // the page counts are done
+			var page = new Rectangle(0, 0, 700, 1000);
+			foreach (ListViewItem item in F<ListView>(p, "listView_Source").Items)
+			{
+				int before = marks;
+				Assert.NotEmpty(((Norrarel.Print.GUISettings.CommonPrintInterface)item.Tag).GetPages(page));
+				Assert.True(marks > before, item.Text);
+			}
+		});
+
+		// Plan, panel and material as images, the material as text
+		string img = Path.Combine(Path.GetTempPath(), "norrarel-export.png");
+		Commons.quadroexportimagesettings.ImageFormat = System.Drawing.Imaging.ImageFormat.Png;
+		tv.SelectedNode = tv.Nodes[0];
+		foreach (string export in new[] { "menuItem_ExportPlanImage_Click", "menuItem_ExportQuadroImage_Click", "menuItem_ExportMaterialImage_Click" })
+		{
+			File.Delete(img);
+			int before = marks;
+			Dialog<Form_QuadroExportImage>(() => Click(f, export), x => Call(x, "Save", img));
+			using (var b = new Bitmap(img)) Assert.True(b.Width > 0);
+			Assert.True(marks > before, export);
+		}
+		string txt = Path.Combine(Path.GetTempPath(), "norrarel-export.txt");
+		f.ExportMaterialText(f.SelectedWindow, txt);
+		Assert.NotEmpty(File.ReadAllText(txt));
+		Commons.ShowToolTipEvent -= count;
+		File.Delete(img);
+		File.Delete(txt);
+	}
+
+	[Fact]
+	public void DocumentSettingsApplyOnOkAndNotOnCancel()
+	{
+		MainForm f = Start();
+		WorkPanel wp = f.SelectedWindow.workPanel1;
+		Dialog<Form_Settings>(() => Click(f, "menuItem_Settings_Click"), s =>
+		{
+			F<NumericUpDown>(F<ApplicationSettingsControl>(s, "applicationSettingsControl1"), "numericUpDown_Step").Value = 40;
+			F<Button>(s, "button_Ok").PerformClick();
+		});
+		Assert.Equal(40f, wp.AppSettings.GridInterval);
+		// The plan snaps to the new grid: 65 goes to 80 on a 40 grid (60 on the old 20 grid)
+		Assert.Equal(80, F<GridManager>(wp.drawer1, "GridMng").RoundMouseValue(new MouseEventArgs(MouseButtons.Left, 1, 65, 65, 0)).X);
+		Dialog<Form_Settings>(() => Click(f, "menuItem_Settings_Click"), s =>
+		{
+			F<NumericUpDown>(F<ApplicationSettingsControl>(s, "applicationSettingsControl1"), "numericUpDown_Step").Value = 60;
+			F<Button>(s, "button_Cancel").PerformClick();
+		});
+		Assert.Equal(40f, wp.AppSettings.GridInterval);
+	}
+
+	[Fact]
+	public void ToolsAndHelpOpenTheirWindows()
+	{
+		MainForm f = Start();
+		bool opened = false;
+		Dialog<Form_BackImage>(() => Click(f, "menuItem_BackImage_Click"), x => opened = true);
+		Assert.True(opened);
+		opened = false;
+		Dialog<Form_SymbolEditor>(() => Click(f, "menuItem_SymbolEditor_Click"), x => opened = true);
+		Assert.True(opened);
+		opened = false;
+		Dialog<Form_QuadroSymbolEditor>(() => Click(f, "menuItem_QuadroSymbolEditor_Click"), x => opened = true);
+		Assert.True(opened);
+
+		// F1 on each tab opens the guide at that tab's page
+		WorkPanel wp = f.SelectedWindow.workPanel1;
+		GuideHandler guide = F<GuideHandler>(f, "guideHandler");
+		string[] pages = { "PLANVIEW", "QUADRIVIEW", "MATERIALVIEW" };
+		for (int i = 0; i < 3; i++)
+		{
+			Tab(f, i);
+			Call(wp, "Form_HelpRequested", wp, new HelpEventArgs(Point.Empty));
+			var g = F<Norrarel.Guide.UGuide>(F<Norrarel.Guide.Form_Guide>(guide, "formguide"), "uGuide1");
+			Assert.Equal(pages[i], (F<TreeView>(g, "treeView_Contents").SelectedNode.Tag as Norrarel.Guide.GuideContentItem).TopicID);
+		}
+
+		// The update window shows, and hides rather than closes
+		Click(f, "menuItem_Updates_Click");
+		var up = F<Norrarel.Updates.Form_Updates>(f, "formUpdates");
+		Assert.True(up.Visible);
+		up.Close();
+		Assert.False(up.IsDisposed);
+		Assert.False(up.Visible);
+	}
+}
