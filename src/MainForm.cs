@@ -597,6 +597,13 @@ namespace Norrarel
             SyncToolbars();
         }
 
+        private void menuItem_GuideEditor_Click(object sender, EventArgs e)
+        {
+            Guide.Editor.Form_GuideEditor f = new Guide.Editor.Form_GuideEditor();
+            f.ShowDialog(this);
+            f.Dispose();
+        }
+
         private void menuItem_Guide_Click(object sender, EventArgs e)
         {
             GuideCommand.ShowTopic(null);

@@ -260,6 +260,9 @@ public class MainFormTests
 		opened = false;
 		Dialog<Form_QuadroSymbolEditor>(() => Click(f, "menuItem_QuadroSymbolEditor_Click"), x => opened = true);
 		Assert.True(opened);
+		opened = false;
+		Dialog<Norrarel.Guide.Editor.Form_GuideEditor>(() => Click(f, "menuItem_GuideEditor_Click"), x => opened = true);
+		Assert.True(opened);
 
 		// F1 on each tab opens the guide at that tab's page
 		WorkPanel wp = f.SelectedWindow.workPanel1;
@@ -273,7 +276,7 @@ public class MainFormTests
 			Assert.Equal(pages[i], (F<TreeView>(g, "treeView_Contents").SelectedNode.Tag as Norrarel.Guide.GuideContentItem).TopicID);
 		}
 
-		// The update window shows, and hides rather than closes
+		// The update window (its checks are UpdateTests') shows, and hides rather than closes
 		Click(f, "menuItem_Updates_Click");
 		var up = F<Norrarel.Updates.Form_Updates>(f, "formUpdates");
 		Assert.True(up.Visible);
