@@ -26,7 +26,7 @@ namespace Norrarel
         {
             IDataObject data = Clipboard.GetDataObject();
 
-            object obj = data.GetData("NORRAREL Shape List");
+            object obj = data?.GetData("NORRAREL Shape List");
 
             return obj as byte[];
         }

@@ -1504,6 +1504,13 @@ namespace Norrarel {
     }
 
     /// <summary>
+    /// Refresh property grid with the selected shapes
+    /// </summary>
+    public void RefreshpropertyGrid() {
+      RefreshpropertyGrid(ref SelectedShapes);
+    }
+
+    /// <summary>
     /// Deselect all shapes
     /// </summary>
     private void DeselectAllShapes() {

@@ -33,6 +33,11 @@ namespace Norrarel
         /// </summary>
         private Dictionary<int, string> FilePaths = new Dictionary<int, string>();
 
+        /// <summary>
+        /// The document whose selected shapes the side panel shows.
+        /// </summary>
+        private Window ShownWindow;
+
         public MainForm()
         {
             InitializeComponent();
@@ -168,10 +173,19 @@ namespace Norrarel
         {
         }
 
+        /// <summary>
+        /// ID is the document being selected (the manager raises this before it marks it
+        /// selected) or one that is gone; on a switch the side panel shows the new document's
+        /// selection.
+        /// </summary>
         private void mdiMng1_SelectionChanged(int ID)
         {
             SyncToolbars();
-            if (SelectedWindow == null) shapeViewManager1.ClearContent();
+            Window w = Array.Find(mdiMng1.GetAllWindows(), x => x.GetID() == ID) ?? SelectedWindow;
+            if (w == ShownWindow) return;
+            ShownWindow = w;
+            shapeViewManager1.ClearContent();
+            if (w != null) w.workPanel1.drawer1.RefreshpropertyGrid();
         }
 
         private void mdiMng1_RefreshPropertyGrid(object obj)
@@ -221,22 +235,39 @@ namespace Norrarel
         private bool CloseWindow(Window w)
         {
             if (!mdiMng1_ClosingWindow(w.GetID())) return false;
+            RemoveWindow(w);
+            return true;
+        }
+
+        private void RemoveWindow(Window w)
+        {
             mdiMng1.Controls.Remove(w);
             w.Dispose();
             Window[] rest = mdiMng1.GetAllWindows();
             if (rest.Length > 0) mdiMng1.SelectWindow(rest[0].GetID());
             mdiMng1_SelectionChanged(w.GetID());
-            return true;
         }
 
+        /// <summary>
+        /// Opens a project in a new document; a file that is not one leaves no document behind.
+        /// </summary>
         public void OpenFile(string path)
         {
             mdiMng1.OpenNewWindow();
             Window w = SelectedWindow;
-            using (Stream s = File.OpenRead(path))
+            try
             {
-                IFormatter f = new BinaryFormatter();
-                w.workPanel1.Open(s, ref f, path);
+                using (Stream s = File.OpenRead(path))
+                {
+                    IFormatter f = new BinaryFormatter();
+                    w.workPanel1.Open(s, ref f, path);
+                }
+            }
+            catch
+            {
+                MessageBox.Show("Error deserializing", "Internal error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                RemoveWindow(w);
+                return;
             }
             w.workPanel1.AppSettings = w.workPanel1.AppSettings;
             w.SetName(Path.GetFileName(path));

@@ -577,14 +577,14 @@ namespace Norrarel
 
             if (tnode.Nodes.Count == 0)
             {
-                tvw.Nodes.Remove(tnode);
+                tnode.Remove();
             }
             else
             {
                 TreeNode parentnode = tnode.Parent;
                 if (parentnode != null)// add all subnodes to parent node
                 {
-                    tvw.Nodes.Remove(tnode);
+                    tnode.Remove();
 
                     foreach (TreeNode tnode2 in tnode.Nodes)
                     {
@@ -593,7 +593,7 @@ namespace Norrarel
                 }
                 else//add all subnodes to tvw
                 {
-                    tvw.Nodes.Remove(tnode);
+                    tnode.Remove();
 
                     foreach (TreeNode tnode2 in tnode.Nodes)
                     {
@@ -616,7 +616,7 @@ namespace Norrarel
             TreeNode tnode = tvw.SelectedNode;
             tvw.SelectedNode = null;//deselect node before deleting
 
-            tvw.Nodes.Remove(tnode);
+            tnode.Remove();
             dc.Invoke(null);
             draw();
         }

@@ -42,7 +42,7 @@ public class MainFormTests
 		var timer = new Timer { Interval = 100 };
 		timer.Tick += (s, e) =>
 		{
-			Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && !(x is MainForm));
+			Form box = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && !(x is MainForm));
 			if (box == null) return;
 			asked = true;
 			Button b = box.Controls.OfType<Button>().FirstOrDefault(x => x.Text == answer.ToString());
@@ -180,6 +180,55 @@ public class MainFormTests
 		Assert.IsType<Load>(wp.distribution1.GetQuadri()[0].Tree.RootNode.Child[0].Tag);
 		Assert.Single(F<DataGridView>(wp.material1, "dataGridView1").Rows);
 		File.Delete(path);
+	}
+
+	[Fact]
+	public void PasteWithNothingCopiedDoesNothing()
+	{
+		MainForm f = Start();
+		Clipboard.Clear();
+		Click(f, "menuItem_Paste_Click");
+		Assert.Equal(0, PlanTests.ShapeCount(Plan(f)));
+	}
+
+	[Fact]
+	public void FileOfAnotherKindIsRefusedAndTheDocumentsStay()
+	{
+		string path = Path.Combine(Path.GetTempPath(), "norrarel-text.nrl");
+		File.WriteAllText(path, "non un progetto");
+		MainForm f = Start();
+		Window w = f.SelectedWindow;
+		Answer(() => f.OpenFile(path), DialogResult.OK);
+		Assert.Equal(new[] { w }, F<MdiMng>(f, "mdiMng1").GetAllWindows());
+		Assert.Same(w, f.SelectedWindow);
+		Dialog<Norrarel.Guide.Editor.Form_GuideEditor>(() => Click(f, "menuItem_GuideEditor_Click"), g =>
+		{
+			var tree = F<TreeView>(g, "autoOrderingTreeView1");
+			tree.Nodes.Add("Indice");
+			int n = tree.Nodes.Count;
+			Answer(() => g.Open(path), DialogResult.OK);
+			Assert.Equal(n, tree.Nodes.Count);
+		});
+		File.Delete(path);
+	}
+
+	[Fact]
+	public void SidePanelShowsTheShownDocumentsSelection()
+	{
+		MainForm f = Start();
+		Draw(f, "Line", 20, 20, 200, 20);
+		F<ToolStripButton>(f, "toolStripButton_Selection").PerformClick();
+		PlanTests.Mouse(Plan(f), "Drawer_MouseDown", 100, 20);
+		PlanTests.Mouse(Plan(f), "Drawer_MouseUp", 100, 20);
+		var side = F<ShapeViewManager>(f, "shapeViewManager1");
+		Assert.NotEmpty(side.Controls);
+		Click(f, "menuItem_New_Click");
+		Assert.Empty(side.Controls);
+		// Finestra lists the documents below its four arrange commands
+		var list = F<ToolStripMenuItem>(f, "menuItem_Windows");
+		Call(f, "menuItem_Windows_DropDownOpening", list, EventArgs.Empty);
+		list.DropDownItems[4].PerformClick();
+		Assert.NotEmpty(side.Controls);
 	}
 
 	[Fact]

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -127,6 +128,36 @@ public class SchemaTests
 		Menu(t, tv, mt, "removeBrenchToolStripMenuItem");
 		Assert.Equal(2, tv.Nodes.Count);
 		Assert.Same(diff, mt.Nodes[0]);
+	}
+
+	// The tree as text, e.g. "MagnetoTermico(Load,Fusibile)"
+	static string Shape(TreeNodeCollection nodes) => string.Join(",", nodes.Cast<TreeNode>().Select(n => n.Tag.GetType().Name + (n.Nodes.Count > 0 ? "(" + Shape(n.Nodes) + ")" : "")));
+	static string Shape(Node n) => n.Tag.GetType().Name + (n.Child.Count > 0 ? "(" + string.Join(",", n.Child.Select(Shape)) + ")" : "");
+
+	[Fact]
+	public void SubNodesRemovedAsElementOrBranch()
+	{
+		TreeDistViewer t = Shown(out WorkPanel w);
+		TreeView tv = Filled(t);
+		TreeNode mt = tv.Nodes[0], fuse = mt.Nodes[0].Nodes[0];
+		Menu(t, tv, fuse, "utilizzatoreToolStripMenuItem");
+		Menu(t, tv, fuse, "removeToolStripMenuItem"); // third level: its LOAD moves up to the DIFF
+		Menu(t, tv, mt.Nodes[0], "removeToolStripMenuItem"); // second level: its LOAD moves up to the MT
+		Assert.Equal("MagnetoTermico(Load,BloccoDifferenziale,Load)", Shape(tv.Nodes));
+		Menu(t, tv, mt.Nodes[1], "utilizzatoreToolStripMenuItem");
+		Menu(t, tv, mt.Nodes[1], "magnetotermicoToolStripMenuItem");
+		Menu(t, tv, mt.Nodes[1].Nodes[0], "removeBrenchToolStripMenuItem");
+		Menu(t, tv, mt.Nodes[1], "removeBrenchToolStripMenuItem");
+		Menu(t, tv, mt.Nodes[0], "removeToolStripMenuItem");
+		Assert.Equal("MagnetoTermico(Load)", Shape(tv.Nodes));
+		Assert.Equal(Shape(tv.Nodes), Shape(F<Quadro>(w.distribution1.drawerDist1, "_selquadro").Tree.RootNode));
+		var ms = new MemoryStream();
+		IFormatter fmt = new BinaryFormatter();
+		w.Save(ms, ref fmt, "doc.nrl");
+		ms.Position = 0;
+		Shown(out WorkPanel w2);
+		w2.Open(ms, ref fmt, "doc.nrl");
+		Assert.Equal(Shape(tv.Nodes), Shape(w2.distribution1.GetQuadri()[0].Tree.RootNode));
 	}
 
 	[Fact]

@@ -21,13 +21,24 @@ namespace Norrarel.Guide.Editor
             UGuide.AddGuideImages(imageList1);
         }
 
+        /// <summary>
+        /// Loads a contents file; a file that is not one leaves the contents as they were.
+        /// </summary>
         public void Open(string file)
         {
             MultiRootTree mrt = new MultiRootTree();
-            using (FileStream fs = File.OpenRead(file))
+            try
             {
-                IFormatter formatter = new BinaryFormatter();
-                mrt.DeSerialize(fs, ref formatter, file);
+                using (FileStream fs = File.OpenRead(file))
+                {
+                    IFormatter formatter = new BinaryFormatter();
+                    mrt.DeSerialize(fs, ref formatter, file);
+                }
+            }
+            catch
+            {
+                MessageBox.Show("Error deserializing", "Internal error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
             }
             tool.ConvertToTreeView(autoOrderingTreeView1, mrt);
         }
