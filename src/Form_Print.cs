@@ -82,6 +82,7 @@ namespace Norrarel
             StandardPrintController printController = new StandardPrintController();
             this.PrintDoc.PrintController = new PrintControllerWithStatusDialog(printController, "Printing " + this.PrintDoc.DocumentName + " to " + Commons.PrinterSettings.PrinterName);
             this.PrintDoc.Print();
+            this.PrintDoc.PrintController = printController;
         }
 
         /// <summary>

@@ -815,7 +815,7 @@ namespace Norrarel {
             // it.
             if (w == destWidth && h == destHeight && startingx == 0 && startingy == 0) return;
             Bitmap bmPhoto = new Bitmap(destWidth, destHeight, PixelFormat.Format24bppRgb);
-            bmPhoto.SetResolution(imgPhoto.HorizontalResolution, imgPhoto.VerticalResolution);
+            if (imgPhoto.HorizontalResolution > 0 && imgPhoto.VerticalResolution > 0) bmPhoto.SetResolution(imgPhoto.HorizontalResolution, imgPhoto.VerticalResolution);
             Graphics grPhoto = Graphics.FromImage(bmPhoto);
             grPhoto.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             grPhoto.DrawImage(imgPhoto,

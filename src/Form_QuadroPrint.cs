@@ -377,6 +377,7 @@ namespace Norrarel
             StandardPrintController spc = new StandardPrintController();
             PrintDoc.PrintController = new PrintControllerWithStatusDialog(spc, "Printing " + PrintDoc.DocumentName + " to " + Commons.PrinterSettings.PrinterName);
             PrintDoc.Print();
+            PrintDoc.PrintController = spc;
         }
         /// <summary>
         /// The host draws straight onto the given Graphics within PageSize and returns the size it

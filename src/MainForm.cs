@@ -523,7 +523,7 @@ namespace Norrarel
         {
             Window w = SelectedWindow;
             if (w == null) return;
-            ShowExportImage(imgset => w.workPanel1.drawer1.PrintToImage(Commons.exportimagesettings));
+            ShowExportImage(imgset => { Commons.exportimagesettings.Zoom = imgset.Zoom; return w.workPanel1.drawer1.PrintToImage(Commons.exportimagesettings); });
         }
 
         private void menuItem_ExportQuadroImage_Click(object sender, EventArgs e)
@@ -543,7 +543,7 @@ namespace Norrarel
         {
             Window w = SelectedWindow;
             if (w == null) return;
-            ShowExportImage(imgset => w.workPanel1.material1.PrintToImage(Commons.materialexportimagesettings));
+            ShowExportImage(imgset => { Commons.materialexportimagesettings.Zoom = imgset.Zoom; return w.workPanel1.material1.PrintToImage(Commons.materialexportimagesettings); });
         }
 
         private void menuItem_ExportMaterialText_Click(object sender, EventArgs e)

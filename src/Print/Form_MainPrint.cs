@@ -1373,6 +1373,7 @@ namespace Norrarel.Print
                 }
 
                 printDocument1.Print();
+                printDocument1.PrintController = controller;
                 // A null sender lets a caller print without the confirmation tooltip.
                 if (sender != null)
                 {

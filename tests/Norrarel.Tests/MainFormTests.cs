@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -13,9 +14,9 @@ public class MainFormTests
 {
 	static void Click(MainForm f, string handler) => Call(f, handler, null, EventArgs.Empty);
 
-	static void Pump(Func<bool> done)
+	static void Pump(Func<bool> done, int tries = 200)
 	{
-		for (int i = 0; i < 200 && !done(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+		for (int i = 0; i < tries && !done(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
 	}
 
 	// Starts the main window; the registration window answers "Prova"
@@ -95,6 +96,22 @@ public class MainFormTests
 		Call(m, "button_new_Click", null, EventArgs.Empty);
 		Call(m, "button_Insert_Click_1", null, EventArgs.Empty);
 		return F<DataGridView>(m, "dataGridView1");
+	}
+
+	// The size of the image the export window saves, after set has moved its controls
+	static Size Export(MainForm f, string handler, Action<Form_QuadroExportImage> set)
+	{
+		string img = Path.Combine(Path.GetTempPath(), "norrarel-export.png");
+		File.Delete(img);
+		Commons.quadroexportimagesettings.ImageFormat = System.Drawing.Imaging.ImageFormat.Png;
+		Dialog<Form_QuadroExportImage>(() => Click(f, handler), x => { set(x); Call(x, "Save", img); });
+		using (var b = new Bitmap(img)) return b.Size;
+	}
+
+	static void Slide(Form_QuadroExportImage x, string bar, int value)
+	{
+		F<TrackBar>(x, "trackBar_" + bar).Value = value;
+		Call(x, "trackBar_" + bar + "_Scroll", null, EventArgs.Empty);
 	}
 
 	[Fact]
@@ -283,5 +300,68 @@ public class MainFormTests
 		up.Close();
 		Assert.False(up.IsDisposed);
 		Assert.False(up.Visible);
+	}
+
+	[Fact]
+	public void ExportsPlanPanelAndMaterialAtTheWindowsZoom()
+	{
+		MainForm f = Start();
+		Draw(f, "Line", 20, 20, 200, 20);
+		TreeView tv = Panel(f);
+		tv.SelectedNode = tv.Nodes[0];
+		MaterialRow(f);
+		foreach (string export in new[] { "menuItem_ExportPlanImage_Click", "menuItem_ExportQuadroImage_Click", "menuItem_ExportMaterialImage_Click" })
+		{
+			Size two = Export(f, export, x => Slide(x, "Zoom", 20));
+			Size one = Export(f, export, x => Slide(x, "Zoom", 10));
+			Assert.Equal(new Size(one.Width * 2, one.Height * 2), two);
+		}
+	}
+
+	[Fact]
+	public void ExportsAPlanClippedToHalfItsWidth()
+	{
+		MainForm f = Start();
+		Draw(f, "Line", 20, 20, 200, 20);
+		Size whole = Export(f, "menuItem_ExportPlanImage_Click", x => { });
+		Size half = Export(f, "menuItem_ExportPlanImage_Click", x => Slide(x, "Width", 50));
+		Commons.quadroexportimagesettings.ClipBound.Width = 100;
+		Assert.Equal(new Size((whole.Width + 1) / 2, whole.Height), half);
+	}
+
+	// One real print, then a preview: the preview shows the pages and sends nothing to ~/PDF
+	static void PrintThenPreview(Form p, string preview, int pages)
+	{
+		string pdf = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+		int before = Directory.Exists(pdf) ? Directory.GetFiles(pdf).Length : 0;
+		Func<int> printed = () => (Directory.Exists(pdf) ? Directory.GetFiles(pdf).Length : 0) - before;
+		Call(p, "button_Print_Click", null, EventArgs.Empty);
+		Pump(() => printed() > 0, 1500);
+		Assert.Equal(1, printed());
+		Call(p, preview, null, EventArgs.Empty);
+		var control = F<PrintPreviewControl>(p, "_printPreviewControl");
+		Pump(() => F<PreviewPageInfo[]>(control, "page_infos") != null);
+		Assert.Equal(pages, F<PreviewPageInfo[]>(control, "page_infos").Length);
+		Pump(() => printed() > 1, 150);
+		Assert.Equal(1, printed());
+	}
+
+	[Fact]
+	public void PreviewAfterAPrintOnlyPreviews()
+	{
+		MainForm f = Start();
+		Draw(f, "Line", 20, 20, 200, 20);
+		Panel(f);
+		MaterialRow(f);
+		Dialog<Norrarel.Print.Form_MainPrint>(() => Click(f, "menuItem_Print_Click"), p =>
+		{
+			Pump(() => p.Enabled);
+			var source = F<ListView>(p, "listView_Source");
+			foreach (string t in new[] { "Planimetria sinottica", "Lista dei materiali" })
+				Call(p, "listBox_Destination_DragDrop", F<ListView>(p, "listView_Destination"), new DragEventArgs(new DataObject(source.Items.Cast<ListViewItem>().Single(i => i.Text == t)), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+			PrintThenPreview(p, "button_PreviewGlobal_Click", 2);
+		});
+		Dialog<Form_Print>(() => Click(f, "menuItem_PrintPlan_Click"), p => PrintThenPreview(p, "checkBox_Visible_CheckedChanged", 1));
+		Dialog<Form_QuadroPrint>(() => Click(f, "menuItem_PrintQuadri_Click"), p => PrintThenPreview(p, "checkBox_Fit_CheckedChanged", 3)); // relations, layout, schema
 	}
 }
