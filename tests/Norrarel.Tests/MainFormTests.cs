@@ -374,7 +374,7 @@ public class MainFormTests
 		Draw(f, "Line", 20, 20, 200, 20);
 		Size whole = Export(f, "menuItem_ExportPlanImage_Click", x => { });
 		Size half = Export(f, "menuItem_ExportPlanImage_Click", x => Slide(x, "Width", 50));
-		Commons.quadroexportimagesettings.ClipBound.Width = 100;
+		Commons.quadroexportimagesettings.ClipBound.Width = 100; // the whole width again for the other exports
 		Assert.Equal(new Size((whole.Width + 1) / 2, whole.Height), half);
 	}
 
