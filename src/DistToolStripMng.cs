@@ -86,7 +86,7 @@ namespace Norrarel
                     ToolStripButton b = sender as ToolStripButton;
                     // DoDragDrop blocks until the drop ends, and the button Tag is the key the
                     // target receives.
-                    b.DoDragDrop(b.Tag,DragDropEffects.Copy|DragDropEffects.Move|DragDropEffects.Link|DragDropEffects.Scroll);
+                    b.Owner.DoDragDrop(b.Tag,DragDropEffects.Copy|DragDropEffects.Move|DragDropEffects.Link|DragDropEffects.Scroll);
 
                 }
             }

@@ -25,6 +25,7 @@ namespace Norrarel
         private ToolbarComponentMng toolbarComponentMng;
         private ToolbarSymbolMng toolbarSymbolMng;
         private DistToolStripMng distToolStripMng;
+        private ToolStrip[] drawBars, distBars;
         private GuideHandler guideHandler = new GuideHandler();
         private Updates.Form_Updates formUpdates;
 
@@ -43,6 +44,8 @@ namespace Norrarel
             distToolStripMng = new DistToolStripMng(toolStrip_Dist);
             toolStripPanel1.Join(toolStrip_Dist, 2);
             toolbarSymbolMng = new ToolbarSymbolMng(toolStripPanel1, 3);
+            drawBars = new ToolStrip[] { toolStrip_Draw, (ToolStrip)toolStripPanel1.Controls["customsymbols"] };
+            distBars = new ToolStrip[] { toolStrip_Dist, (ToolStrip)toolStripPanel1.Controls["customquadrosymbols"] };
             toolStripComboBox_PolyLates.SelectedItem = Commons.PolyLates.ToString();
             toolStripComboBox_CurveTension.SelectedIndex = 1;
 
@@ -213,6 +216,16 @@ namespace Norrarel
             toolStrip_Dist.Visible = type == ToolstripType.Distribution;
             toolbarSymbolMng.SetVisibility(type == ToolstripType.Distribution);
             shapeViewManager1.Visible = type == ToolstripType.Drawer;
+
+            // Mono's panel keeps the rows of hidden bars and sizes a bar only as it lays out its
+            // row, so it holds just the bars shown, joined again (also after an editor has
+            // refilled a symbol bar); the drawing bar and the palette fill their row and put what
+            // does not fit under the overflow arrow.
+            toolStripPanel1.SuspendLayout();
+            toolStripPanel1.Controls.Clear();
+            if (type == ToolstripType.Drawer) foreach (ToolStrip ts in drawBars) toolStripPanel1.Join(ts);
+            if (type == ToolstripType.Distribution) foreach (ToolStrip ts in distBars) toolStripPanel1.Join(ts);
+            toolStripPanel1.ResumeLayout();
         }
 
         /// <summary>

@@ -104,7 +104,8 @@ namespace Norrarel {
         /// Populate itens correspondig to ComponentsDir
         /// </summary>
         /// <param name="ParentDirectory"></param>
-        void PopulateItemsRec(string ParentDirectory, ToolStripSplitButton parentButton) {
+        void PopulateItemsRec(string ParentDirectory, ToolStripSplitButton parentGroup) {
+            ToolStripSplitButton parentButton = parentGroup;
             try {
                 // Only files directly in this folder; subfolders are handled by the recursion
                 // below.
@@ -169,10 +170,10 @@ namespace Norrarel {
                     
                     // Top-level folders go on the strip itself; nested folders go inside their
                     // parent group, giving one menu level per folder level.
-                    if(parentButton == null)
+                    if(parentGroup == null)
                         ts.Items.Add(button);
                     else
-                        parentButton.DropDownItems.Add(button);
+                        parentGroup.DropDownItems.Add(button);
 
                     PopulateItemsRec(tmpDir, button);
                 }

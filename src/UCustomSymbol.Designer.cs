@@ -287,7 +287,7 @@ namespace Norrarel
                 screenOffset = SystemInformation.WorkingArea.Location;
                 ToolStripButton tb = sender as ToolStripButton;
 
-                tb.DoDragDrop(tb.Tag, DragDropEffects.All | DragDropEffects.Link | DragDropEffects.Scroll);
+                tb.Owner.DoDragDrop(tb.Tag, DragDropEffects.All | DragDropEffects.Link | DragDropEffects.Scroll);
             }
         }
 

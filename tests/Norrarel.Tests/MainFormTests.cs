@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Norrarel;
 using Xunit;
@@ -95,6 +96,76 @@ public class MainFormTests
 		Call(m, "button_new_Click", null, EventArgs.Empty);
 		Call(m, "button_Insert_Click_1", null, EventArgs.Empty);
 		return F<DataGridView>(m, "dataGridView1");
+	}
+
+	static string Folder(string name) => Path.Combine(Application.StartupPath, name);
+
+	static void Remove(string folder)
+	{
+		if (Directory.Exists(Folder(folder))) Directory.Delete(Folder(folder), true);
+	}
+
+	// Symbol files as the editors write them: a plan symbol (name, description, drawing), a panel symbol
+	static void PlanSymbol(string dir, string name)
+	{
+		Directory.CreateDirectory(dir);
+		using (Stream s = File.Create(Path.Combine(dir, name + ".esm")))
+			foreach (object o in new object[] { name, "", new Bitmap(20, 20) }) new BinaryFormatter().Serialize(s, o);
+	}
+
+	static void PanelSymbol(string name)
+	{
+		Directory.CreateDirectory(Folder("QuadroSymbols"));
+		using (Stream s = File.Create(Path.Combine(Folder("QuadroSymbols"), name + ".eqm")))
+			new BinaryFormatter().Serialize(s, new QuadroCustomTag { name = name, leaf = true, ComponentSymbol = new Bitmap(20, 10) });
+	}
+
+	static ToolStrip PlanSymbols(MainForm f) => F<ToolStrip>(F<ToolbarComponentMng>(f, "toolbarComponentMng"), "ts");
+	static ToolStrip PanelSymbols(MainForm f) => F<ToolStrip>(F<ToolbarSymbolMng>(f, "toolbarSymbolMng"), "ts");
+
+	// The bar shows, and each of its buttons (or, for those under the overflow, its arrow) lies
+	// inside the toolbar panel, which the document area leaves uncovered, and inside the window
+	static void Shown(MainForm f, ToolStrip bar)
+	{
+		for (int i = 0; i < 5; i++) Application.DoEvents();
+		var panel = F<ToolStripPanel>(f, "toolStripPanel1");
+		Assert.False(panel.Bounds.IntersectsWith(F<MdiMng>(f, "mdiMng1").Bounds));
+		Rectangle area = Rectangle.Intersect(panel.RectangleToScreen(panel.ClientRectangle), f.RectangleToScreen(f.ClientRectangle));
+		Assert.True(bar.Visible);
+		Assert.NotEmpty(bar.Items);
+		foreach (ToolStripItem item in bar.Items)
+		{
+			ToolStripItem at = item.Placement == ToolStripItemPlacement.Main ? item : bar.OverflowButton;
+			Assert.True(at.Visible && area.Contains(bar.RectangleToScreen(at.Bounds)), item.Name);
+		}
+	}
+
+	// Drags a bar button onto a point of the tree as the mouse does: pressed and moved on the
+	// button, then over the tree, released once the tree has answered
+	static void DragTo(object bars, ToolStripItem b, TreeView tv, Point at)
+	{
+		bool over = false, dropped = false, done = false;
+		DragEventHandler answer = (s, e) => over = true;
+		QueryContinueDragEventHandler release = (s, e) => { if (over && !dropped) { dropped = true; e.Action = DragAction.Drop; } };
+		tv.DragOver += answer;
+		b.Owner.QueryContinueDrag += release;
+		var start = new Timer { Interval = 50 };
+		var move = new Timer { Interval = 200 };
+		move.Tick += (s, e) => { move.Stop(); Cursor.Position = tv.PointToScreen(at); };
+		start.Tick += (s, e) =>
+		{
+			start.Stop();
+			Cursor.Position = b.Owner.PointToScreen(b.Bounds.Location);
+			move.Start();
+			Call(bars, "tb_MouseDown", b, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+			Call(bars, "tb_MouseMove", b, new MouseEventArgs(MouseButtons.Left, 0, 30, 5, 0));
+			done = true;
+		};
+		start.Start();
+		Pump(() => done);
+		for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+		tv.DragOver -= answer;
+		b.Owner.QueryContinueDrag -= release;
 	}
 
 	[Fact]
@@ -283,5 +354,103 @@ public class MainFormTests
 		up.Close();
 		Assert.False(up.IsDisposed);
 		Assert.False(up.Visible);
+	}
+
+	[Fact]
+	public void SchemaShowsThePaletteAndThePanelSymbolsAlsoComingFromTheOtherTabs()
+	{
+		PanelSymbol("Rele");
+		try
+		{
+			MainForm f = Start();
+			foreach (int from in new[] { 0, 2 })
+			{
+				Tab(f, from);
+				Tab(f, 1);
+				Shown(f, F<ToolStrip>(f, "toolStrip_Dist"));
+				Shown(f, PanelSymbols(f));
+			}
+		}
+		finally { Remove("QuadroSymbols"); }
+	}
+
+	[Fact]
+	public void PlanimetriaShowsEveryDrawingToolAndThePlanSymbolGroups()
+	{
+		PlanSymbol(Path.Combine(Folder("Symbols"), "Luci"), "Lampada");
+		try
+		{
+			MainForm f = Start();
+			Shown(f, F<ToolStrip>(f, "toolStrip_Draw"));
+			Shown(f, PlanSymbols(f));
+		}
+		finally { Remove("Symbols"); }
+	}
+
+	[Fact]
+	public void SymbolSavedInEitherEditorShowsOnItsBarWithoutRestart()
+	{
+		MainForm f = Start();
+		try
+		{
+			Dialog<Form_SymbolEditor>(() => Click(f, "menuItem_SymbolEditor_Click"), e =>
+			{
+				var p = F<DrawingPanel>(e, "drawingPanel1");
+				p.SetActions(DrawingPanel.Actions.pen);
+				SymbolTests.Click(p, 0, 10);
+				F<TextBox>(p, "textBox_Name").Text = "Presa";
+				p.SaveData();
+			});
+			Shown(f, PlanSymbols(f));
+			Tab(f, 1);
+			Dialog<Form_QuadroSymbolEditor>(() => Click(f, "menuItem_QuadroSymbolEditor_Click"), e =>
+			{
+				F<TextBox>(e, "textBox_Name").Text = "Rele";
+				Call(e, "toolStripButton_Save_Click", null, EventArgs.Empty);
+			});
+			Shown(f, PanelSymbols(f));
+		}
+		finally
+		{
+			Remove("Symbols");
+			Remove("QuadroSymbols");
+		}
+	}
+
+	[Fact]
+	public void LooseSymbolGetsBaseBesideTheGroupButtons()
+	{
+		PlanSymbol(Folder("Symbols"), "Presa");
+		PlanSymbol(Path.Combine(Folder("Symbols"), "Luci"), "Lampada");
+		PlanSymbol(Path.Combine(Folder("Symbols"), "Prese"), "Schuko");
+		try
+		{
+			ToolStrip bar = F<ToolStrip>(new ToolbarComponentMng(new ToolStripPanel(), 0), "ts");
+			Assert.Equal(new[] { "Base", "Luci", "Prese" }, bar.Items.Cast<ToolStripItem>().Select(i => i.Name).OrderBy(n => n));
+			Assert.Equal("Presa", Assert.Single(((ToolStripSplitButton)bar.Items["Base"]).DropDownItems.Cast<ToolStripItem>()).Name);
+		}
+		finally { Remove("Symbols"); }
+	}
+
+	[Fact]
+	public void PaletteAndPanelSymbolButtonsDragOntoThePanelTree()
+	{
+		PanelSymbol("Rele");
+		try
+		{
+			MainForm f = Start();
+			Tab(f, 1);
+			TreeView tv = NewPanel(f.SelectedWindow.workPanel1.distribution1.treeDistViewer1);
+			object palette = F<DistToolStripMng>(f, "distToolStripMng"), symbols = F<ToolbarSymbolMng>(f, "toolbarSymbolMng");
+			DragTo(palette, F<ToolStripButton>(f, "toolStripButton_MT"), tv, new Point(5, tv.Height - 5));
+			TreeNode mt = Assert.Single(tv.Nodes.Cast<TreeNode>());
+			Assert.IsType<MagnetoTermico>(mt.Tag);
+			Point onMt = new Point(mt.Bounds.X + 2, mt.Bounds.Y + 2);
+			DragTo(palette, F<ToolStripButton>(f, "toolStripButton_LOAD"), tv, onMt);
+			DragTo(palette, F<ToolStripButton>(f, "toolStripButton_DISTR"), tv, onMt);
+			DragTo(symbols, PanelSymbols(f).Items["Rele"], tv, onMt);
+			Assert.Equal(new[] { typeof(Load), typeof(QuadroCustomSymbol) }, mt.Nodes.Cast<TreeNode>().Select(n => n.Tag.GetType()));
+		}
+		finally { Remove("QuadroSymbols"); }
 	}
 }

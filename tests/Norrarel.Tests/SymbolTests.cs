@@ -20,7 +20,7 @@ public class SymbolTests
 	}
 
 	// A click on one cell of DrawingPanel's grid (column x, row y)
-	static void Click(DrawingPanel p, int x, int y)
+	internal static void Click(DrawingPanel p, int x, int y)
 	{
 		var c = ((List<DrawingCell>)Get(p, "Cells"))[x * 50 + y];
 		var e = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
