@@ -105,6 +105,8 @@ namespace Norrarel {
         /// </summary>
         /// <param name="ParentDirectory"></param>
         void PopulateItemsRec(string ParentDirectory, ToolStripSplitButton parentButton) {
+            // Loose files may set parentButton to a new "Base" button; the folders go beside it.
+            ToolStripSplitButton parentGroup = parentButton;
             try {
                 // Only files directly in this folder; subfolders are handled by the recursion
                 // below.
@@ -169,10 +171,10 @@ namespace Norrarel {
                     
                     // Top-level folders go on the strip itself; nested folders go inside their
                     // parent group, giving one menu level per folder level.
-                    if(parentButton == null)
+                    if(parentGroup == null)
                         ts.Items.Add(button);
                     else
-                        parentButton.DropDownItems.Add(button);
+                        parentGroup.DropDownItems.Add(button);
 
                     PopulateItemsRec(tmpDir, button);
                 }
