@@ -344,22 +344,17 @@ public class MainFormTests
 		});
 
 		// Plan, panel and material as images, the material as text
-		string img = Path.Combine(Path.GetTempPath(), "norrarel-export.png");
-		Commons.quadroexportimagesettings.ImageFormat = System.Drawing.Imaging.ImageFormat.Png;
 		tv.SelectedNode = tv.Nodes[0];
 		foreach (string export in new[] { "menuItem_ExportPlanImage_Click", "menuItem_ExportQuadroImage_Click", "menuItem_ExportMaterialImage_Click" })
 		{
-			File.Delete(img);
 			int before = marks;
-			Dialog<Form_QuadroExportImage>(() => Click(f, export), x => Call(x, "Save", img));
-			using (var b = new Bitmap(img)) Assert.True(b.Width > 0);
+			Assert.True(Export(f, export, x => { }).Width > 0);
 			Assert.True(marks > before, export);
 		}
 		string txt = Path.Combine(Path.GetTempPath(), "norrarel-export.txt");
 		f.ExportMaterialText(f.SelectedWindow, txt);
 		Assert.NotEmpty(File.ReadAllText(txt));
 		Commons.ShowToolTipEvent -= count;
-		File.Delete(img);
 		File.Delete(txt);
 	}
 
