@@ -541,12 +541,14 @@ namespace Norrarel {
             GenerateModifiedImage();
             // draw to control
             TransfertFormatToCombo(Commons.quadroexportimagesettings.ImageFormat);
-            // These assignments need X and Y in 0..99 and Width and Height in 1..100, matching the
-            // trackbar ranges. Values outside those ranges make TrackBar throw.
+            // These assignments need X and Y in 0..99, Width and Height in 1..100 and the zoom in
+            // 0.1..5, matching the trackbar ranges. Values outside those ranges make TrackBar throw.
             trackBar_StartX.Value = Commons.quadroexportimagesettings.ClipBound.X;
             trackBar_StartY.Value = Commons.quadroexportimagesettings.ClipBound.Y;
             trackBar_Width.Value = Commons.quadroexportimagesettings.ClipBound.Width;
             trackBar_Height.Value = Commons.quadroexportimagesettings.ClipBound.Height;
+            trackBar_Zoom.Value = (int)Math.Round(Commons.quadroexportimagesettings.Zoom * 10);
+            label_zoom.Text = ((float)Commons.quadroexportimagesettings.Zoom).ToString() + "x";
             suspendcontrols = false;
         }
 

@@ -154,6 +154,8 @@ namespace Norrarel
             w.workPanel1.TabPageChanged += new WorkPanel.TabPageChangedDelegate(workPanel_TabPageChanged);
             w.workPanel1.drawer1.StatusChanged += new Drawer.StatusChangedDelegate(drawer_StatusChanged);
             w.workPanel1.drawer1.MousePointLocationChanged += new Drawer.MousePointLocationChangedDelegate(drawer_MousePointLocationChanged);
+            // A click in a document that is not the selected one also fills the side panel
+            w.RefreshPropertyGrid += obj => ShownWindow = w;
         }
 
         /// <summary>
@@ -177,14 +179,13 @@ namespace Norrarel
         }
 
         /// <summary>
-        /// ID is the document being selected (the manager raises this before it marks it
-        /// selected) or one that is gone; on a switch the side panel shows the new document's
-        /// selection.
+        /// ID is the selected document or one that is gone; when the side panel holds another
+        /// document's shapes, it shows the selected document's selection.
         /// </summary>
         private void mdiMng1_SelectionChanged(int ID)
         {
             SyncToolbars();
-            Window w = Array.Find(mdiMng1.GetAllWindows(), x => x.GetID() == ID) ?? SelectedWindow;
+            Window w = SelectedWindow;
             if (w == ShownWindow) return;
             ShownWindow = w;
             shapeViewManager1.ClearContent();
@@ -234,7 +235,9 @@ namespace Norrarel
             // Mono's panel keeps the rows of hidden bars and sizes a bar only as it lays out its
             // row, so it holds just the bars shown, joined again (also after an editor has
             // refilled a symbol bar); the drawing bar and the palette fill their row and put what
-            // does not fit under the overflow arrow.
+            // does not fit under the overflow arrow. They are not AutoSize, so the panel measures
+            // its height with their row's width, not with their preferred width, which at a wide
+            // window left room for the symbol bar beside them.
             toolStripPanel1.SuspendLayout();
             toolStripPanel1.Controls.Clear();
             if (type == ToolstripType.Drawer) foreach (ToolStrip ts in drawBars) toolStripPanel1.Join(ts);

@@ -444,10 +444,10 @@ namespace Norrarel
                 return;
             }
 
+            this.SelectedID = ID;
             SelectWindowI(ID);
 
             ctrl.BringToFront();
-            this.SelectedID = ID;
 
         }
 
@@ -459,10 +459,10 @@ namespace Norrarel
                 return;
             }
 
+            this.SelectedID = ctrl.GetID();
             SelectWindowI(Name);
 
             ctrl.BringToFront();
-            this.SelectedID = ctrl.GetID();
         }
 
         private void SelectWindowI(int ID)

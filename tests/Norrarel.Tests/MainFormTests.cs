@@ -319,6 +319,77 @@ public class MainFormTests
 		Assert.NotEmpty(side.Controls);
 	}
 
+	static List<IShape> Shapes(Drawer d) => F<List<IShape>>(d, "Shapes");
+
+	// Draws a rectangle on the selected document and selects it by its top edge
+	static IShape SelectedRectangle(MainForm f, int x1, int y1, int x2, int y2)
+	{
+		Draw(f, "Rectangle", x1, y1, x2, y2);
+		Select(f, Plan(f), (x1 + x2) / 2, y1);
+		return Shapes(Plan(f)).Last();
+	}
+
+	static void Select(MainForm f, Drawer d, int x, int y)
+	{
+		F<ToolStripButton>(f, "toolStripButton_Selection").PerformClick();
+		PlanTests.Mouse(d, "Drawer_MouseDown", x, y);
+		PlanTests.Mouse(d, "Drawer_MouseUp", x, y);
+	}
+
+	static IShapeCommonInterface Side(MainForm f) => F<ShapeViewManager>(f, "shapeViewManager1").Controls.OfType<IShapeCommonInterface>().Single();
+
+	static void PickFromWindowList(MainForm f, Window w)
+	{
+		var list = F<ToolStripMenuItem>(f, "menuItem_Windows");
+		Call(f, "menuItem_Windows_DropDownOpening", list, EventArgs.Empty);
+		list.DropDownItems.Cast<ToolStripItem>().Single(i => w.GetID().Equals(i.Tag)).PerformClick();
+	}
+
+	[Fact]
+	public void AfterACloseTheSidePanelShowsTheRemainingSelectionInUnits()
+	{
+		MainForm f = Start();
+		IShape kept = SelectedRectangle(f, 160, 60, 320, 160);
+		Click(f, "menuItem_New_Click");
+		SelectedRectangle(f, 40, 40, 100, 100);
+		Answer(() => Click(f, "menuItem_Close_Click"), DialogResult.No);
+		Assert.Same(kept, Side(f).GetShape());
+		TreeNodeCollection bounds = F<TreeView>(Side(f), "treeView_Bounds").Nodes;
+		Assert.Equal(new[] { "X:16", "Y:6", "W:16", "H:10" }, new[] { bounds[0].Nodes[0].Text, bounds[0].Nodes[1].Text, bounds[1].Nodes[0].Text, bounds[1].Nodes[1].Text });
+	}
+
+	[Fact]
+	public void PickingTheSelectedDocumentAgainShowsItsSelectionAfterAClickInAnother()
+	{
+		MainForm f = Start();
+		Window first = f.SelectedWindow;
+		IShape mine = SelectedRectangle(f, 160, 60, 320, 160);
+		Click(f, "menuItem_New_Click");
+		Drawer other = Plan(f);
+		IShape theirs = SelectedRectangle(f, 40, 40, 100, 100);
+		PickFromWindowList(f, first);
+		var picks = new Action[]
+		{
+			() => PickFromWindowList(f, first),
+			() =>
+			{
+				Call(first, "pictureBox_TopLeft_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+				Call(first, "pictureBox_TopLeft_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+			},
+			() => Call(first.workPanel1, "tabControl1_Click", null, EventArgs.Empty),
+		};
+		for (int i = 0; i < picks.Length; i++)
+		{
+			Select(f, other, 70, 40);
+			Assert.Same(theirs, Side(f).GetShape());
+			picks[i]();
+			Assert.Same(mine, Side(f).GetShape());
+			F<TextBox>(Side(f), "textBox_Name").Text = "Quadro " + i;
+			Assert.Equal("Quadro " + i, mine.Name);
+			Assert.NotEqual(mine.Name, theirs.Name);
+		}
+	}
+
 	[Fact]
 	public void PrintsAndExportsWithTheTrialMark()
 	{
@@ -428,7 +499,13 @@ public class MainFormTests
 		foreach (string export in new[] { "menuItem_ExportPlanImage_Click", "menuItem_ExportQuadroImage_Click", "menuItem_ExportMaterialImage_Click" })
 		{
 			Size two = Export(f, export, x => Slide(x, "Zoom", 20));
-			Size one = Export(f, export, x => Slide(x, "Zoom", 10));
+			// The window opens again showing the zoom it applies
+			Size one = Export(f, export, x =>
+			{
+				Assert.Equal(20, F<TrackBar>(x, "trackBar_Zoom").Value);
+				Assert.Equal("2x", F<Label>(x, "label_zoom").Text);
+				Slide(x, "Zoom", 10);
+			});
 			Assert.Equal(new Size(one.Width * 2, one.Height * 2), two);
 		}
 	}
@@ -480,33 +557,44 @@ public class MainFormTests
 		Dialog<Form_QuadroPrint>(() => Click(f, "menuItem_PrintQuadri_Click"), p => PrintThenPreview(p, "checkBox_Fit_CheckedChanged", 3)); // relations, layout, schema
 	}
 
+	// The window at its start width, enlarged, and narrowed
+	static int[] Widths(MainForm f) => new[] { f.Width, 1270, 1000 };
+
 	[Fact]
-	public void SchemaShowsThePaletteAndThePanelSymbolsAlsoComingFromTheOtherTabs()
+	public void SchemaShowsThePaletteAndThePanelSymbolsAlsoComingFromTheOtherTabsAtEveryWidth()
 	{
 		PanelSymbol("Rele");
 		try
 		{
 			MainForm f = Start();
-			foreach (int from in new[] { 0, 2 })
+			foreach (int width in Widths(f))
 			{
-				Tab(f, from);
-				Tab(f, 1);
-				Shown(f, F<ToolStrip>(f, "toolStrip_Dist"));
-				Shown(f, PanelSymbols(f));
+				f.Width = width;
+				foreach (int from in new[] { 0, 2 })
+				{
+					Tab(f, from);
+					Tab(f, 1);
+					Shown(f, F<ToolStrip>(f, "toolStrip_Dist"));
+					Shown(f, PanelSymbols(f));
+				}
 			}
 		}
 		finally { Remove("QuadroSymbols"); }
 	}
 
 	[Fact]
-	public void PlanimetriaShowsEveryDrawingToolAndThePlanSymbolGroups()
+	public void PlanimetriaShowsEveryDrawingToolAndThePlanSymbolGroupsAtEveryWidth()
 	{
 		PlanSymbol(Path.Combine(Folder("Symbols"), "Luci"), "Lampada");
 		try
 		{
 			MainForm f = Start();
-			Shown(f, F<ToolStrip>(f, "toolStrip_Draw"));
-			Shown(f, PlanSymbols(f));
+			foreach (int width in Widths(f))
+			{
+				f.Width = width;
+				Shown(f, F<ToolStrip>(f, "toolStrip_Draw"));
+				Shown(f, PlanSymbols(f));
+			}
 		}
 		finally { Remove("Symbols"); }
 	}
