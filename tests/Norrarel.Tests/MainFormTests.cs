@@ -216,9 +216,7 @@ public class MainFormTests
 		Assert.Equal(3, PlanTests.ShapeCount(d));
 
 		// Selecting the line shows it in the side panel
-		F<ToolStripButton>(f, "toolStripButton_Selection").PerformClick();
-		PlanTests.Mouse(d, "Drawer_MouseDown", 100, 20);
-		PlanTests.Mouse(d, "Drawer_MouseUp", 100, 20);
+		Select(f, d, 100, 20);
 		Assert.Contains(F<ShapeViewManager>(f, "shapeViewManager1").Controls.Cast<Control>(), c => c.Visible);
 		Click(f, "menuItem_Copy_Click");
 		Click(f, "menuItem_Paste_Click");
@@ -304,18 +302,14 @@ public class MainFormTests
 	public void SidePanelShowsTheShownDocumentsSelection()
 	{
 		MainForm f = Start();
+		Window first = f.SelectedWindow;
 		Draw(f, "Line", 20, 20, 200, 20);
-		F<ToolStripButton>(f, "toolStripButton_Selection").PerformClick();
-		PlanTests.Mouse(Plan(f), "Drawer_MouseDown", 100, 20);
-		PlanTests.Mouse(Plan(f), "Drawer_MouseUp", 100, 20);
+		Select(f, Plan(f), 100, 20);
 		var side = F<ShapeViewManager>(f, "shapeViewManager1");
 		Assert.NotEmpty(side.Controls);
 		Click(f, "menuItem_New_Click");
 		Assert.Empty(side.Controls);
-		// Finestra lists the documents below its four arrange commands
-		var list = F<ToolStripMenuItem>(f, "menuItem_Windows");
-		Call(f, "menuItem_Windows_DropDownOpening", list, EventArgs.Empty);
-		list.DropDownItems[4].PerformClick();
+		PickFromWindowList(f, first);
 		Assert.NotEmpty(side.Controls);
 	}
 
