@@ -1867,8 +1867,8 @@ namespace Norrarel {
 
       if (refreshvalue) {
         int valorex = (int)Math.Ceiling(hscrollbarvalueperc * scrollbarbounds.Width);
-        if (valorex < generalbounds.X) {
-          valorex = generalbounds.X;
+        if (valorex < hScrollBar1.Minimum) {
+          valorex = hScrollBar1.Minimum;
         }
         if (valorex > scrollbarbounds.Width) {
           valorex = scrollbarbounds.Width;
@@ -1878,8 +1878,8 @@ namespace Norrarel {
 
 
         int valorey = (int)Math.Ceiling(vscrollbarvalueperc * scrollbarbounds.Height);
-        if (valorey < generalbounds.Y) {
-          valorey = generalbounds.Y;
+        if (valorey < vScrollBar1.Minimum) {
+          valorey = vScrollBar1.Minimum;
         }
         if (valorey > scrollbarbounds.Height) {
           valorey = scrollbarbounds.Height;

@@ -79,7 +79,7 @@ namespace Norrarel
                 // shape is reused.
                 IShapeCommonInterface commonInterface = FindICommonInterface( ShapeList[ 0 ].GetID() );
 
-                if( CountCommonInterface() > 1 )
+                if( commonInterface == null || CountCommonInterface() > 1 )
                 {   // Clean the view
                     this.Controls.Clear();
                 }

@@ -385,6 +385,22 @@ public class MainFormTests
 	}
 
 	[Fact]
+	public void AfterPasteTheSidePanelShowsAndRenamesTheCopy()
+	{
+		MainForm f = Start();
+		IShape original = SelectedRectangle(f, 160, 60, 320, 160);
+		Click(f, "menuItem_Copy_Click");
+		Click(f, "menuItem_Paste_Click");
+		IShape copy = Shapes(Plan(f)).Last();
+		Assert.Same(copy, Side(f).GetShape());
+		F<TextBox>(Side(f), "textBox_Name").Text = "Bagno";
+		Assert.Equal("Bagno", copy.Name);
+		Assert.NotEqual("Bagno", original.Name);
+		Select(f, Plan(f), 240, 60);
+		Assert.Same(original, Side(f).GetShape());
+	}
+
+	[Fact]
 	public void PrintsAndExportsWithTheTrialMark()
 	{
 		MainForm f = Start();

@@ -58,6 +58,19 @@ public class PlanTests
 	}
 
 	[Fact]
+	public void PlanWithAShapePastTheOriginStillResizes()
+	{
+		var d = ShownDrawer();
+		Commons.Action = Actions.Poly;
+		Commons.PolyLates = 3;
+		Mouse(d, "Drawer_MouseDown", 2, 2);
+		Mouse(d, "Drawer_MouseUp", 2, 2);
+		d.Dock = DockStyle.None;
+		d.Size = new System.Drawing.Size(700, 500);
+		Assert.Equal(1, ShapeCount(d));
+	}
+
+	[Fact]
 	public void PanelTreeSurvivesTreeViewRoundTrip()
 	{
 		var tm = new TreeManager();
