@@ -1728,31 +1728,29 @@ namespace Norrarel
             }
         }
         /// <summary>
-        /// Returns a per-channel coefficient array sized dim_x by dim_y by 3. Every loop bound and
-        /// normaliser uses GetUpperBound, which is one less than the dimension, so the last row and
-        /// column of coefficients are left at 0 and the inner y loop starts at 1. The sum is four
+        /// Returns a per-channel coefficient array sized dim_x by dim_y by 3. The sum is four
         /// nested loops over the image, so the cost grows with the square of the pixel count.
         /// </summary>
         public double[,,] DCT()
         {
             double[,,] outmatrix = new double[this.dim_x, this.dim_y, 3];
 
-            for (int v = 0; v < this.Pixel.r.GetUpperBound(1); v++)
+            for (int v = 0; v < this.Pixel.r.GetLength(1); v++)
             {
-                for (int u = 0; u < this.Pixel.r.GetUpperBound(0); u++)
+                for (int u = 0; u < this.Pixel.r.GetLength(0); u++)
                 {
                     double rd = 0, gd = 0, bd = 0;
                     double cu, cv;
-                    for (int x = 0; x < this.Pixel.r.GetUpperBound(0); x++)
+                    for (int x = 0; x < this.Pixel.r.GetLength(0); x++)
                     {
-                        for (int y = 1; y < this.Pixel.r.GetUpperBound(1); y++)
+                        for (int y = 0; y < this.Pixel.r.GetLength(1); y++)
                         {
                             byte r, g, b;
                             get_value(out r, out g, out b, x, y);
                             double rr = r, rg = g, rb = b;
-                            rd += rr * Math.Cos((2 * x + 1) * u * System.Math.PI / (2 * Pixel.r.GetUpperBound(0))) * Math.Cos((2 * y + 1) * v * System.Math.PI / (2 * Pixel.r.GetUpperBound(1)));
-                            gd += rg * Math.Cos((2 * x + 1) * u * System.Math.PI / (2 * Pixel.r.GetUpperBound(0))) * Math.Cos((2 * y + 1) * v * System.Math.PI / (2 * Pixel.r.GetUpperBound(1)));
-                            bd += rb * Math.Cos((2 * x + 1) * u * System.Math.PI / (2 * Pixel.r.GetUpperBound(0))) * Math.Cos((2 * y + 1) * v * System.Math.PI / (2 * Pixel.r.GetUpperBound(1)));
+                            rd += rr * Math.Cos((2 * x + 1) * u * System.Math.PI / (2 * Pixel.r.GetLength(0))) * Math.Cos((2 * y + 1) * v * System.Math.PI / (2 * Pixel.r.GetLength(1)));
+                            gd += rg * Math.Cos((2 * x + 1) * u * System.Math.PI / (2 * Pixel.r.GetLength(0))) * Math.Cos((2 * y + 1) * v * System.Math.PI / (2 * Pixel.r.GetLength(1)));
+                            bd += rb * Math.Cos((2 * x + 1) * u * System.Math.PI / (2 * Pixel.r.GetLength(0))) * Math.Cos((2 * y + 1) * v * System.Math.PI / (2 * Pixel.r.GetLength(1)));
                         }
                     }
                     cu = cv = 1;
@@ -1761,11 +1759,11 @@ namespace Norrarel
                     if (u == 0) cu = 1 / Math.Sqrt(2.0);
                     if (v == 0) cv = 1 / Math.Sqrt(2.0);
 
-                    // The scale 2 / sqrt(Ux * Uy) uses the upper bounds, not the sizes. For a 9 by
-                    // 9 image Ux = Uy = 8, so the factor is 2 / 8 = 0.25.
-                    rd = 2 / Math.Sqrt((double)this.Pixel.r.GetUpperBound(0) * (double)Pixel.r.GetUpperBound(1)) * rd * cu * cv;
-                    gd = 2 / Math.Sqrt((double)this.Pixel.r.GetUpperBound(0) * (double)Pixel.r.GetUpperBound(1)) * gd * cu * cv;
-                    bd = 2 / Math.Sqrt((double)this.Pixel.r.GetUpperBound(0) * (double)Pixel.r.GetUpperBound(1)) * bd * cu * cv;
+                    // The scale 2 / sqrt(Nx * Ny) uses the sizes. For a 9 by
+                    // 9 image Nx = Ny = 9, so the factor is 2 / 9.
+                    rd = 2 / Math.Sqrt((double)this.Pixel.r.GetLength(0) * (double)Pixel.r.GetLength(1)) * rd * cu * cv;
+                    gd = 2 / Math.Sqrt((double)this.Pixel.r.GetLength(0) * (double)Pixel.r.GetLength(1)) * gd * cu * cv;
+                    bd = 2 / Math.Sqrt((double)this.Pixel.r.GetLength(0) * (double)Pixel.r.GetLength(1)) * bd * cu * cv;
 
                     outmatrix[u, v, 0] = rd;
                     outmatrix[u, v, 1] = gd;
