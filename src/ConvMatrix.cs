@@ -200,7 +200,7 @@ namespace Norrarel
             conv[2, 0] = 1;
             conv[2, 1] = 2;
             conv[2, 2] = 1;
-            sum = 14;
+            sum = 16;
             offset = 0;
             mult = 1;
         }
