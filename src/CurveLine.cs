@@ -376,6 +376,13 @@ namespace Norrarel
             if (SelectedPoints.Count == 0)
             {
                 base.Move(move, MouseCordinates, MouseRef);
+                // The curve passes through every third path point, so the control points are read
+                // back from the moved path.
+                PointF[] moved = gp.PathPoints;
+                for (int i = 0; i < CurvePoints.Count && i * 3 < moved.Length; i++)
+                {
+                    CurvePoints[i] = moved[i * 3];
+                }
             }
             MoveSelectedPoint(new Point((int)MouseCordinates.X, (int)MouseCordinates.Y));
         }
