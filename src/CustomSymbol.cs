@@ -254,6 +254,8 @@ namespace Norrarel
 						dirY = 0;
 						dirX = 1;
 					}
+					if(x >= bmpSize.X || y >= bmpSize.Y)
+						continue;
 					PixelData* currPixel = PixelAt(x, y);
 					Color c = Color.FromArgb(currPixel->red, currPixel->green, currPixel->blue);
 					if(c != Color.FromArgb(255,255,255))
@@ -722,14 +724,14 @@ namespace Norrarel
 			y1 = (int)gp.GetBounds().Y; 
 			y2 = (int)gp.GetBounds().Height;
 
-			if(gpConn.GetBounds().X < x1)
-				x1=(int)gpConn.GetBounds().X;
-			if(gpConn.GetBounds().Width > x2)
-				x2=(int)gpConn.GetBounds().Width;
-			if(gpConn.GetBounds().Y < y1)
-				y1=(int)gpConn.GetBounds().Y;
-			if(gpConn.GetBounds().Height > y2)
-				y2=(int)gpConn.GetBounds().Height;
+			if(gpConn.PointCount > 0)
+			{
+				RectangleF u = RectangleF.Union(gp.GetBounds(), gpConn.GetBounds());
+				x1 = (int)u.X;
+				x2 = (int)u.Width;
+				y1 = (int)u.Y;
+				y2 = (int)u.Height;
+			}
 
 			
 			return new System.Drawing.Rectangle(x1, y1, x2 , y2);
@@ -743,14 +745,14 @@ namespace Norrarel
 			y1 = gp.GetBounds().Y; 
 			y2 = gp.GetBounds().Height;
 
-			if(gpConn.GetBounds().X < x1)
-				x1=gpConn.GetBounds().X;
-			if(gpConn.GetBounds().Width > x2)
-				x2=gpConn.GetBounds().Width;
-			if(gpConn.GetBounds().Y < y1)
-				y1=gpConn.GetBounds().Y;
-			if(gpConn.GetBounds().Height > y2)
-				y2=gpConn.GetBounds().Height;
+			if(gpConn.PointCount > 0)
+			{
+				RectangleF u = RectangleF.Union(gp.GetBounds(), gpConn.GetBounds());
+				x1 = u.X;
+				x2 = u.Width;
+				y1 = u.Y;
+				y2 = u.Height;
+			}
 
 			return new System.Drawing.RectangleF(x1, y1, x2 , y2);
 		}
