@@ -2033,11 +2033,13 @@ namespace Norrarel {
       if (SelectedShapes.Count > 0) {
         SerializeForUndoRedo(true);
         if (SelectedShapes.Count == 1) {
+          ConnMng.RemovedShape(SelectedShapes[0]);
           Shapes.Remove(SelectedShapes[0]);
           SelectedShapes.Clear();
         }
         else {
           foreach (IShape shap in SelectedShapes) {
+            ConnMng.RemovedShape(shap);
             Shapes.Remove(shap);
           }
           SelectedShapes.Clear();
