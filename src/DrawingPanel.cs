@@ -643,7 +643,7 @@ namespace Norrarel
 		private void DrawBox(Point a, Point b)
 		{
 			WorkingGraphics.Clear(Color.White);
-			WorkingGraphics.DrawRectangle(Pens.Black, a.X, a.Y, b.X-a.X, b.Y-a.Y);
+			WorkingGraphics.DrawRectangle(Pens.Black, Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Abs(b.X-a.X), Math.Abs(b.Y-a.Y));
 			TransferBitmaptoPanel();
 			TransferPanelToBitmap();
 		}
