@@ -57,6 +57,9 @@ namespace Norrarel
 				{
 					components.Dispose();
 				}
+				if ( fcsolid != null ) fcsolid.Dispose();
+				if ( fcgradient1 != null ) fcgradient1.Dispose();
+				if ( fcgradient2 != null ) fcgradient2.Dispose();
 			}
 			base.Dispose( disposing );
 		}
