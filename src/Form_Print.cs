@@ -70,6 +70,7 @@ namespace Norrarel
             Commons.PrinterSettings = this.pageSetupDialog1.PrinterSettings;
             this.PrintDoc.PrinterSettings = this.pageSetupDialog1.PrinterSettings;
             Commons.PageSettings = this.pageSetupDialog1.PageSettings;
+            this.PrintDoc.DefaultPageSettings = this.pageSetupDialog1.PageSettings;
             this.RefreshPreview();
         }
 
@@ -416,7 +417,7 @@ namespace Norrarel
         /// </summary>
         private void PrintDoc_EndPrint(object sender, PrintEventArgs e)
         {
-            this._pageCounter = 1;
+            this._pageCounter = this._printPreviewControl.StartPage;
             this.toolStripProgressBar1.ProgressBar.Style = ProgressBarStyle.Blocks;
             if (e.PrintAction == PrintAction.PrintToPreview)
             {
