@@ -530,6 +530,7 @@ namespace Norrarel {
 
                 int gg = GetImageSize(ref im, Commons.quadroexportimagesettings.ImageFormat, Commons.quadroexportimagesettings.JpgQuality);
                 label_dest.Text = im.Size.Width.ToString() + " px X " + im.Size.Height.ToString() + " px" + " , " + gg.ToString() + " KB";
+                im.Dispose();
             }
         }
 
@@ -603,7 +604,9 @@ namespace Norrarel {
             }
             // The preview shows the image decoded from the encoded bytes, so JPEG quality and GIF
             // palette effects appear as they will in the file.
-            picturePreview_Dest.SetImage(Image.FromStream(ms));
+            using (Image decoded = Image.FromStream(ms)) {
+                picturePreview_Dest.SetImage(new Bitmap(decoded));
+            }
             // Sizes use 1000 bytes per KB, truncated. For example, 15 999 bytes shows as 15.
             int size = (int)(ms.Length / 1000f);
             ms.Dispose();
@@ -738,6 +741,9 @@ namespace Norrarel {
                 }
             } catch (IOException ioex) {
                 MessageBox.Show("Error saving : " + ioex.Message);
+            } catch (Exception ex) {
+                // Bitmap.Save throws ExternalException on .NET and a plain Exception on Mono.
+                MessageBox.Show("Error saving : " + ex.Message);
             }
             bit.Dispose();
             this.Close();
