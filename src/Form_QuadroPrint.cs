@@ -155,8 +155,8 @@ namespace Norrarel
                 e.Graphics.DrawImage(heat, new Rectangle((int)e.PageBounds.Width / 2 - w1 / 2, e.MarginBounds.Top, w1, h1));
                 _printedheight += h1;
                 _pageCounter++;
-                // Both counters advance together. After N pages each holds N + 1, and the toolbar
-                // navigation below reads them as its page range.
+                // Both counters advance together, so after N pages each holds N + 1. EndPrint then
+                // sets _pageCounter back to the page the preview shows.
                 _pageTotal++;
                 // This shows the counter after the increment, so the first page reports
                 // "Generating page 2/2".
@@ -282,6 +282,7 @@ namespace Norrarel
         private void PrintDoc_EndPrint(object sender, PrintEventArgs e)
         {
             toolStripProgressBar1.ProgressBar.Style = ProgressBarStyle.Blocks;
+            _pageCounter = _printPreviewControl.StartPage;
             if (e.PrintAction == PrintAction.PrintToPreview)
             {
                 toolStripStatusLabel1.Text = "Preview generated";
@@ -325,6 +326,7 @@ namespace Norrarel
             Commons.PrinterSettings = pageSetupDialog1.PrinterSettings;
             PrintDoc.PrinterSettings = pageSetupDialog1.PrinterSettings;
             Commons.PageSettings = pageSetupDialog1.PageSettings;
+            PrintDoc.DefaultPageSettings = pageSetupDialog1.PageSettings;
             RefreshPreview();
         }
 
