@@ -103,8 +103,10 @@ namespace Norrarel
             ResizeInvertedX = gs.ResizeInvertedX;
             rotation = gs.rotation;
             ID = gs.ID;
+            _Name = gs._Name;
 
             GhostPen = (Pen)gs.GhostPen.Clone();
+            HoverPen = (Pen)gs.HoverPen.Clone();
             SelectPen = (Pen)gs.SelectPen.Clone();
             ResizePen = (Pen)gs.ResizePen.Clone();
             ResizePenSel = (Pen)gs.ResizePenSel.Clone();
@@ -339,7 +341,7 @@ namespace Norrarel
                     l2.Y = _Location1.Y;
                 }
                 _Location1 = l1;
-                Location2 = l2;
+                _Location2 = l2;
             }
 
             Pen pn = null;
