@@ -153,7 +153,7 @@ namespace Norrarel.Material.ExportText
 			}
 			// The totals are written as passed in and are not computed from the rows.
 			b.AppendLine("Totale senza IVA: " + Total.ToString() + " Euro");
-			b.AppendLine("             IVA: " + Iva.ToString() + " Euro");
+			b.AppendLine("             IVA: " + Iva.ToString() + " %");
 			b.AppendLine("Totale con   IVA: " + TotalIVA.ToString() + " Euro");
 			return b.ToString();
 		}
