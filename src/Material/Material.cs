@@ -438,6 +438,7 @@ namespace Norrarel.Material
             
             
             //Verifica doppioni
+            List<int> dupsdone = new List<int>();
             for (int i = 0; i < dataGridView1.Rows.Count; i++)
             {
                 if (!rowsdone.Contains(i))
@@ -464,13 +465,15 @@ namespace Norrarel.Material
                                 )
                             {
                                 flag = false;
+                                dupsdone.Add(j);
                                 foreach (DataGridViewCell c in row2.Cells)
                                     c.Style.BackColor = cl2;
                             }
                             else
                             {
-                                foreach (DataGridViewCell c in row2.Cells)
-                                    c.Style.BackColor = cl;
+                                if (!dupsdone.Contains(j))
+                                    foreach (DataGridViewCell c in row2.Cells)
+                                        c.Style.BackColor = cl;
                             }
                         }
                     }
