@@ -233,6 +233,14 @@ namespace Norrarel.Material.MaterialItemTypes.Gui
 		#endregion
 		
 		#region Private Functions
+		private sealed class LibraryFileBinder : System.Runtime.Serialization.SerializationBinder {
+			public override Type BindToType(string assemblyName, string typeName) {
+				if (typeName == "System.String") return typeof(string);
+				if (typeName == "System.Int32") return typeof(int);
+				if (typeName == "System.Single") return typeof(float);
+				throw new System.Runtime.Serialization.SerializationException("Tipo non ammesso nel file di libreria: " + typeName);
+			}
+		}
 		private bool	CheckDir()					{
 			try
 			{
@@ -260,6 +268,7 @@ namespace Norrarel.Material.MaterialItemTypes.Gui
 						s = System.IO.File.OpenRead(filename);
 						System.IO.Compression.DeflateStream ds = new System.IO.Compression.DeflateStream(s,System.IO.Compression.CompressionMode.Decompress);
 						formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+						formatter.Binder = new LibraryFileBinder();
 						// Reads data from the file
 						string Data = (string)formatter.Deserialize(ds);
 						string Descr = (string)formatter.Deserialize(ds);
@@ -315,6 +324,7 @@ namespace Norrarel.Material.MaterialItemTypes.Gui
 					System.IO.Stream s = System.IO.File.OpenRead(filename);
 					System.IO.Compression.DeflateStream ds = new System.IO.Compression.DeflateStream(s,System.IO.Compression.CompressionMode.Decompress);
 					System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+					formatter.Binder = new LibraryFileBinder();
 					// Reads data from the file
 					DeSerialize(ds, ref formatter,filename);
 				
