@@ -348,7 +348,7 @@ namespace Norrarel
 
             if (SelectionChanged != null)
             {
-                SelectionChanged.Invoke(ctrl.GetID());
+                SelectionChanged.Invoke(this.SelectedID);
             }
         }
 
@@ -383,7 +383,7 @@ namespace Norrarel
             }
             if (SelectionChanged != null)
             {
-                SelectionChanged.Invoke(ctrl.GetID());
+                SelectionChanged.Invoke(this.SelectedID);
             }
             return Ret;
         }
@@ -489,7 +489,7 @@ namespace Norrarel
                 if (ctrl != null)
                 {
                     ctrl.SelectWindow(ctrl.GetName() == Name);
-                    if (SelectionChanged != null)
+                    if (SelectionChanged != null && ctrl.GetName() == Name)
                     {
                         SelectionChanged.Invoke(ctrl.GetID());
                     }
