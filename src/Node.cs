@@ -118,6 +118,7 @@ namespace Norrarel
                 if (node != null)
                 {
                     Node nodecopy = (Node)node.Clone();
+                    nodecopy.Parent = Node;
                     Child.Add(nodecopy);
                 }
             }
