@@ -944,7 +944,7 @@ namespace Norrarel.Print
 
         #region Delegates
         /// <summary>
-        /// Returns null when nothing is subscribed. The preview loops skip a null list.
+        /// Returns null when nothing is subscribed. The preview and print loops skip a null list.
         /// </summary>
         List<Bitmap> Form_MainPrint_PlanimetryPrintEvent(PrintSettings printsettings, Rectangle PageSize)
         {
@@ -1228,6 +1228,10 @@ namespace Norrarel.Print
         private void toolStripButton5_Click(object sender, EventArgs e)
         {
             this._PrintedIndex = this._PrintedPages - 1;
+            if (this._PrintedIndex < 0)
+            {
+                this._PrintedIndex = 0;
+            }
             _printPreviewControl.StartPage = _PrintedIndex;
         }
 
@@ -1365,10 +1369,13 @@ namespace Norrarel.Print
                     CommonPrintInterface Element = item.Tag as CommonPrintInterface;
                     StartPage += Element.GetPageOffsett();
                     List<Bitmap> bmps = Element.GetPages(new Rectangle(Commons.PageSettings.Margins.Left, Commons.PageSettings.Margins.Top, Commons.PageSettings.Bounds.Right - Commons.PageSettings.Margins.Right - Commons.PageSettings.Margins.Left, Commons.PageSettings.Bounds.Bottom - Commons.PageSettings.Margins.Bottom - Commons.PageSettings.Margins.Top));
-                    foreach (Bitmap bmp in bmps)
+                    if (bmps != null)
                     {
-                        _PrintedImages.Add(new PrintingPage(bmp, StartPage));
-                        StartPage++;
+                        foreach (Bitmap bmp in bmps)
+                        {
+                            _PrintedImages.Add(new PrintingPage(bmp, StartPage));
+                            StartPage++;
+                        }
                     }
                 }
 
@@ -1387,8 +1394,15 @@ namespace Norrarel.Print
         private void SimulateDrawing()
         {
             printPreviewControl_Sim.Document = printDocument_Sim;
-            // This asks the hidden control to regenerate its preview. Regenerating runs
-            // printDocument_Sim's print events, and its PrintPage refreshes Commons.PageSettings.
+            // With a valid printer the simulation document is run at once through a preview
+            // controller, so its PrintPage refreshes Commons.PageSettings before this method
+            // returns; without one the controller would throw InvalidPrinterException.
+            if (printDocument_Sim.PrinterSettings.IsValid)
+            {
+                printDocument_Sim.PrintController = new PreviewPrintController();
+                printDocument_Sim.Print();
+            }
+            // This also asks the hidden control to regenerate its preview.
             printPreviewControl_Sim.InvalidatePreview();
         }
 
@@ -1398,10 +1412,10 @@ namespace Norrarel.Print
 
         private void printDocument_Sim_PrintPage(object sender, PrintPageEventArgs e)
         {
-            // The hidden 18x18 preview runs this document only to capture the page settings the
-            // printer actually applies. Every page count and page rectangle in this form is
-            // computed from Commons.PageSettings, so SimulateDrawing is called before each
-            // recalculation, preview and print. One page is enough.
+            // SimulateDrawing and the hidden 18x18 preview run this document only to capture the
+            // page settings the printer actually applies. Every page count and page rectangle in
+            // this form is computed from Commons.PageSettings, so SimulateDrawing is called before
+            // each recalculation, preview and print. One page is enough.
             Commons.PageSettings = e.PageSettings;
             e.HasMorePages = false;
         }
