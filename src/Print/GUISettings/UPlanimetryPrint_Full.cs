@@ -119,9 +119,11 @@ namespace Norrarel.Print.GUISettings
         {
             checkBox_Visible.Checked = Commons.printsettings.GridEnable;
             checkBox_Recalc.Checked = Commons.printsettings.RecalcImageEnabled;
-            // Setting Value in code does not raise Scroll, so _PrintSettings.Zoom is not changed
-            // here.
+            // Setting Value in code does not raise Scroll, so _PrintSettings.Zoom and the cached
+            // page count are updated here.
             trackBar_Zoom.Value = 10;
+            _PrintSettings.Zoom = trackBar_Zoom.Value / 10.0f;
+            _pageCount = -1;
             // Shows the slider value divided by ten: 15 shows "1.5x". The decimal separator
             // follows the current culture.
             label_zoom.Text = (trackBar_Zoom.Value / 10f).ToString() + "x";
