@@ -58,6 +58,8 @@ namespace Norrarel
                 _BoxDisposition = (BoxDisposition)quadro._BoxDisposition.Clone();
             }
             _ID = quadro._ID.Clone() as string;
+            _ParentID = quadro._ParentID;
+            _ChildID = quadro._ChildID == null ? null : new List<string>(quadro._ChildID);
         }
 
         #endregion
