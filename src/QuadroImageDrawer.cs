@@ -781,7 +781,7 @@ namespace Norrarel
 
                             // If even one bitmap cannot fit, the layout could never move forward.
                             // Every page made so far is disposed, and an empty list is returned.
-                            if (MaxSize.Height >= ActualPageDrawHeight + spacebetweenquadri)
+                            if (MaxSize.Height + 5 + 5 > ActualPageDrawHeight)
 							{
 								MessageBox.Show("The page is too small", "Print error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
@@ -824,10 +824,24 @@ namespace Norrarel
 
 							// Places as many of the remaining nodes as fit, advancing
 							// PrintedItems. A node too wide for an empty page would add nothing,
-							// and the loop would not end.
+							// so printing stops.
 							PrePrintComponent(page, all_nodes);
 
 							gr.Dispose();
+
+							if (page.Printeditems == 0)
+							{
+								MessageBox.Show("The page is too small", "Print error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+
+								bmp.Dispose();
+
+								foreach (Bitmap m in outputbitmaps)
+								{
+									m.Dispose();
+								}
+
+								return new List<Bitmap>();
+							}
 
 							outputbitmaps.Add(bmp);
 
@@ -866,7 +880,7 @@ namespace Norrarel
 					{
 						// The first Draw only measures the full bounds, using a clip large enough
 						// to hold everything. It is then redrawn scaled into the page.
-						Draw(gr, quadri, new Rectangle(0, 0, 1000000, 1000000), new Point(10, 10));
+						Draw(gr, q, new Rectangle(0, 0, 1000000, 1000000), new Point(10, 10));
 
 						Rectangle bounds = new Rectangle(new Point(), this.GetGeneralBounds());
 						bounds.Inflate(new Size(15, 15));
@@ -887,9 +901,8 @@ namespace Norrarel
 
 						Size DrawingSize = this.GetGeneralBounds();
 
-						// Passing the whole list here means each panel draws every panel, so every
-						// bitmap holds all panels.
-						Draw(gr, quadri, new Rectangle(new Point(), DrawingSize), new Point(10, 10));
+						// Only this panel is drawn, so each bitmap holds one panel.
+						Draw(gr, q, new Rectangle(new Point(), DrawingSize), new Point(10, 10));
 
 						gr.Dispose();
 
