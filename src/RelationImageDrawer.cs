@@ -673,7 +673,7 @@ namespace Norrarel
 
                     // If one box cannot fit on a page, no page could ever place it. The bitmaps
                     // made so far are disposed and an empty list is returned.
-                    if (itemSize.Height >= hh + 25 || itemSize.Width >= ww + 25)
+                    if (itemSize.Height > hh || itemSize.Width + ofssetbetweencomponentshor + 15 > ww)
                     {
                         MessageBox.Show("The page is too small", "Print error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         foreach (Bitmap item in listbmp)
@@ -926,9 +926,9 @@ namespace Norrarel
                     page.Printeditems++;
                     page.PrintedWidth += tag.DrawingSize.Width + ofssetbetweencomponentshor;
 
-                    // The remaining width is measured from the new column, so later HasWidth
-                    // checks see less room.
-                    page.DrawingSize.Width = page.PageSize.Width - page.StartingOffset.X - newPoint.X;
+                    // The remaining width is measured from the right edge of the new box, so later
+                    // HasWidth checks see less room.
+                    page.DrawingSize.Width = page.PageSize.Width - newPoint.X - tag.DrawingSize.Width;
 
                     page.NodeIndex = tag.Idcnt;
 
