@@ -134,7 +134,7 @@ namespace Norrarel
 				}
 				valueX += _RulerIntervalLargeval;
 			}
-			int offsetSmallX = ScrollOffset.X % (int)(_RulerIntervalSmall * Zoom);
+			int offsetSmallX = ScrollOffset.X % Math.Max(1, (int)(_RulerIntervalSmall * Zoom));
 			for (float smallPosX = -offsetSmallX + (float)Width; smallPosX < (float)Parentesize.Width; smallPosX += _RulerIntervalSmall * Zoom)
 			{
 				if (smallPosX > (float)(Width - 2))
@@ -156,7 +156,7 @@ namespace Norrarel
 				}
 				valueY += _RulerIntervalLargeval;
 			}
-			int offsetSmallY = ScrollOffset.Y % (int)(_RulerIntervalSmall * Zoom);
+			int offsetSmallY = ScrollOffset.Y % Math.Max(1, (int)(_RulerIntervalSmall * Zoom));
 			for (float smallPosY = -offsetSmallY + (float)Height; smallPosY < (float)Parentesize.Height; smallPosY += _RulerIntervalSmall * Zoom)
 			{
 				if (smallPosY > (float)(Height - 2))
