@@ -89,13 +89,13 @@ namespace Norrarel.Tools.Symbols_Generator
             if (imgwidth % 4 != 0)
             {
 
-                imgwidth = 4 * (bmp.Width / 4 + 1);
+                imgwidth = 4 * (imgwidth / 4 + 1);
 
             }
 
             // pBase points into memory that stays valid only until UnlockBits, so every pixel
             // access must happen before UnlockBitmap.
-            System.Drawing.Imaging.BitmapData bitmapData = bmp.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadWrite, bmp.PixelFormat);
+            System.Drawing.Imaging.BitmapData bitmapData = bmp.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
             this.pBase = (byte*)bitmapData.Scan0.ToPointer();
 
@@ -186,14 +186,14 @@ namespace Norrarel.Tools.Symbols_Generator
                     // True is written as black (0, 0, 0) and false as white (255, 255, 255).
                     if (matrix[x, y] == true)
                     {
-                        PixelData* pPixel = PixelAt(x, y, btmm.Width);
+                        PixelData* pPixel = PixelAt(x, y, this.imgwidth);
                         pPixel->red = 0;
                         pPixel->green = 0;
                         pPixel->blue = 0;
                     }
                     else
                     {
-                        PixelData* pPixel = PixelAt(x, y, btmm.Width);
+                        PixelData* pPixel = PixelAt(x, y, this.imgwidth);
                         pPixel->red = 255;
                         pPixel->green = 255;
                         pPixel->blue = 255;
