@@ -270,7 +270,7 @@ namespace Norrarel.ToolsPrograms.QuadroDrawer.Box
                 }
 
                 //disegna le misure
-                int vertheigth = PageSize.Height - QuadroRectangle.Bottom;
+                int vertheigth = PageSize.Height - (int)(QuadroRectangle.Bottom * scalingfactor);
                 Size header = MPD.MeasureHeader(textdescrheader, bitgraph, QuadroBoxDisplayPropertyes);
                 Size text = MPD.MeasureText(quadro.Measures, textdescr, bitgraph, QuadroBoxDisplayPropertyes);
                 Size DCPsize = new Size(header.Width + text.Width + 10, Math.Max(header.Height, text.Height) + 5);
@@ -391,7 +391,7 @@ namespace Norrarel.ToolsPrograms.QuadroDrawer.Box
                     //disegna il nomequadro
                     int middle = (QuadroRectangle.Right + QuadroRectangle.Left) / 2;
                     Size measure = SD.MeasureString(bitgraph, quadro.Measures.NomeQuadro, texttitle);
-                    int x = (int)((middle - measure.Width / 2 + 1) * scalingfactor);
+                    int x = middle - measure.Width / 2 + 1;
                     if (x < xmargin)
                         x = xmargin;
                     SD.DrawString(bitgraph, quadro.Measures.NomeQuadro, new Point(x, ymargin), texttitle);
@@ -421,8 +421,8 @@ namespace Norrarel.ToolsPrograms.QuadroDrawer.Box
 
             //INIZIALIZZO L'IMMAGINE
             Gridmng.Offsett = new Point(5, 5);
-            ymargin = StartingPoint.X;
-            xmargin = StartingPoint.Y;
+            ymargin = StartingPoint.Y;
+            xmargin = StartingPoint.X;
 
             // These rendering modes are set on the caller's Graphics and are left changed after
             // the call.
