@@ -39,8 +39,10 @@ namespace Norrarel.ToolsPrograms.QuadroDrawer.Relations
 
             //il ciclo controlla se tutti i quadri sono corrisposti al loro quadro padre
             //in ordine da radice a foglie
+            bool placed;
             do
             {
+                placed = false;
 
                 // Each pass places at most one board and then breaks, because removing from lst
                 // inside its own foreach would invalidate the enumerator. A board whose parent is
@@ -65,13 +67,14 @@ namespace Norrarel.ToolsPrograms.QuadroDrawer.Relations
 
                         tmp.Add(Quadro);
                         lst.Remove(Quadro);
+                        placed = true;
                         break;
                     }
 
                 }
 
 
-            } while (lst.Count > 0);
+            } while (placed && lst.Count > 0);
 
 
 
