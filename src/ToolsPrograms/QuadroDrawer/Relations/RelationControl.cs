@@ -339,7 +339,7 @@ namespace Norrarel.ToolsPrograms.QuadroDrawer.Relations
 
         public List<Bitmap> Print(QuadroPrintSettings printsettings ,Rectangle PageSize, List<Quadro> quadri , RelationDisplayPropertyes rdp)
         {
-           return RID.Print(printsettings, PageSize, _Quadri , rdp);
+           return RID.Print(printsettings, PageSize, quadri , rdp);
         }
 
 
@@ -635,6 +635,9 @@ namespace Norrarel.ToolsPrograms.QuadroDrawer.Relations
             DrawToGui(_Mrt);
 
             treeViewQuadri.ExpandAll();
+
+            FirstDraw = true;
+            panel_Draw.Invalidate();
         }
 
         private void SaveData()
