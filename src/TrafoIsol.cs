@@ -20,7 +20,7 @@ namespace Norrarel
 			catch	{throw new Exception("Invalid resource for "+_Name);}		
 			int posE;
 			try	
-			{posE=int.Parse(ElectricComponentsResources.TrfoIsoS);}	
+			{posE=int.Parse(ElectricComponentsResources.TrafoIsoE);}	
 			catch	{throw new Exception("Invalid resource for "+_Name);}	
 	
 			GenerateImage(ElectricComponentsResources.TRAFOISOL,			
