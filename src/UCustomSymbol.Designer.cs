@@ -192,6 +192,7 @@ namespace Norrarel
                         {
                             myStreamSource = File.OpenRead(file);
                             formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                            formatter.Binder = new SymbolBinder();
                             DeSerializeThis(myStreamSource, ref formatter, ref ts);
                             myStreamSource.Close();
                         }
@@ -204,6 +205,35 @@ namespace Norrarel
             }
             MainToolstrip.Join(ts, _row);
             
+        }
+
+        private sealed class SymbolBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type t = Type.GetType(typeName + ", " + assemblyName);
+                if (t == null || !IsAllowed(t))
+                    throw new System.Runtime.Serialization.SerializationException(typeName);
+                return t;
+            }
+
+            private static bool IsAllowed(Type t)
+            {
+                if (t.IsArray)
+                    return IsAllowed(t.GetElementType());
+                if (t.IsGenericType)
+                {
+                    foreach (Type a in t.GetGenericArguments())
+                        if (!IsAllowed(a))
+                            return false;
+                    t = t.GetGenericTypeDefinition();
+                    if (t == typeof(Nullable<>) || (t.Namespace == "System.Collections.Generic" && t.Assembly == typeof(object).Assembly))
+                        return true;
+                }
+                return t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal) || t == typeof(DateTime)
+                    || t == typeof(TimeSpan) || t == typeof(Guid)
+                    || t.Assembly == typeof(QuadroCustomTag).Assembly || t.Assembly == typeof(Bitmap).Assembly;
+            }
         }
 
         private void DeSerializeThis(Stream myStream, ref System.Runtime.Serialization.IFormatter formatter, ref ToolStrip tsmain)
