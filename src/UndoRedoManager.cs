@@ -18,6 +18,7 @@ namespace Norrarel {
 
         public void Clear() {
             list.Clear();
+            index = -1;
         }
 
         public void UndoAdd(byte[] bytes) {
