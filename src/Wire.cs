@@ -157,6 +157,8 @@ namespace Norrarel
                     if (conn.PointIsCustomSymbol)
                     {
                         CustomSymbol cs = Parent.FindShapeByID(conn.ShapeID);
+                        if (cs == null)
+                            continue;
                         RectangleF cort = cs.GetConnectionAt(conn.ShapeConnectionID);
 
                         point = new PointF((cort.Right + cort.Left) / 2, (cort.Bottom + cort.Top) / 2);
