@@ -57,7 +57,7 @@ namespace Norrarel
         private void WorkPanel_Load(object sender, System.EventArgs e)
         {
             this.tabControl1.Click += new System.EventHandler(this.tabControl1_Click);
-            this.tabControl1.TabIndexChanged += new System.EventHandler(this.tabControl1_TabIndexChanged );
+            this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_TabIndexChanged );
             
             foreach (Control c in this.Controls)
             {
