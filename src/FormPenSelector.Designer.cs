@@ -22,6 +22,7 @@ namespace Norrarel
 			{
 				components.Dispose();
 			}
+			if (disposing) fc.Dispose();
 			base.Dispose(disposing);
 		}
 

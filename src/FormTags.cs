@@ -555,6 +555,7 @@ namespace Norrarel
 				{
 					components.Dispose();
 				}
+				fc.Dispose();
 			}
 			base.Dispose( disposing );
 		}
