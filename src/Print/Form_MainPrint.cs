@@ -1044,6 +1044,7 @@ namespace Norrarel.Print
                 Commons.PrinterSettings = pageSetupDialog1.PrinterSettings;
                 printDocument1.PrinterSettings = pageSetupDialog1.PrinterSettings;
                 Commons.PageSettings = pageSetupDialog1.PageSettings;
+                printDocument1.DefaultPageSettings = pageSetupDialog1.PageSettings;
                 // The document is reattached because a refresh or form close may have set it to
                 // null.
                 _printPreviewControl.Document = printDocument1;
