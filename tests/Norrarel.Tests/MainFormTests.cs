@@ -226,6 +226,12 @@ public class MainFormTests
 		Assert.Equal(1.25f, F<float>(d, "ZoomFact"));
 		Click(f, "menuItem_Zoom100_Click");
 		Assert.Equal(1f, F<float>(d, "ZoomFact"));
+
+		// The rulers paint at the smallest zoom with the smallest ruler step
+		for (int i = 0; i < 4; i++) Click(f, "menuItem_ZoomOut_Click");
+		F<RulerManager>(d, "RulerMng").SetRulerInterval(10);
+		using (var g = Graphics.FromImage(new Bitmap(100, 100)))
+			Call(d, "Drawer_Paint", null, new PaintEventArgs(g, new Rectangle(0, 0, 100, 100)));
 	}
 
 	[Fact]
@@ -239,6 +245,9 @@ public class MainFormTests
 		Assert.IsType<Load>(tv.Nodes[0].Nodes[0].Tag);
 		Assert.Single(MaterialRow(f).Rows);
 		Assert.False(F<ToolStrip>(f, "toolStrip_Dist").Visible);
+		// A tab picked from the keyboard switches the bars too
+		F<TabControl>(f.SelectedWindow.workPanel1, "tabControl1").SelectedIndex = 0;
+		Assert.True(F<ToolStrip>(f, "toolStrip_Draw").Visible);
 	}
 
 	[Fact]

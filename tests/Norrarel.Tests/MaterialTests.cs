@@ -169,6 +169,8 @@ public class MaterialTests
 		AddManual(m, "A1", "3", "2.5");
 		Assert.True(m.PrintToImage(new MaterialExportImageSettings()).Width > 10);
 		Assert.True(m.PrintToPrinter(new MaterialPrintSettings(), new Rectangle(0, 0, 800, 1100))[0].Height > 10);
+		F<NumericUpDown>(m, "numericUpDown_IVA").Value = 10;
 		Assert.Contains("A1", m.ExportToText(new MaterialExportTextSettings()));
+		Assert.Contains("IVA: 10 %", m.ExportToText(new MaterialExportTextSettings()));
 	}
 }

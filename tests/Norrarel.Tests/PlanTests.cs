@@ -55,6 +55,13 @@ public class PlanTests
 		var d2 = ShownDrawer();
 		d2.Open(ms, ref f, "plan.nrl");
 		Assert.Equal(2, ShapeCount(d2));
+		// Opened over a plan with a history, the last new line is undone
+		ms.Position = 0;
+		d.Open(ms, ref f, "plan.nrl");
+		DrawLine(d, 30, 300, 200, 300);
+		DrawLine(d, 30, 350, 200, 350);
+		d.Undo();
+		Assert.Equal(3, ShapeCount(d));
 	}
 
 	[Fact]

@@ -100,6 +100,7 @@ public class PrintTests
 	public void PagesAreNumberedWithOffsetsAndPreviewed()
 	{
 		var mp = Document(out _);
+		Call(mp, "toolStripButton5_Click", null, EventArgs.Empty); // last page, before any preview
 		var dest = F<ListView>(mp, "listView_Destination");
 		foreach (string t in new[] { "Relazione tra quadri ridotta", "Schema intero", "Lista dei materiali" })
 		{

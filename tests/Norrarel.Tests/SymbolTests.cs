@@ -119,6 +119,10 @@ public class SymbolTests
 		Click(d, 100, 10);
 		Assert.Equal(1, PlanTests.ShapeCount(d));
 		Assert.Equal(new[] { new PointF(10, 10), new PointF(220, 150), new PointF(300, 10) }, (List<PointF>)Get(c, "CurvePoints"));
+		// Moved whole, the curve keeps its place when its tension changes
+		c.Move(new PointF(0, 50), PointF.Empty, PointF.Empty);
+		c.Tension = 0.3f;
+		Assert.Equal(new PointF(220, 200), ((System.Drawing.Drawing2D.GraphicsPath)Get(c, "gp")).PathPoints[3]);
 		d.FindForm().Dispose();
 	}
 
