@@ -354,7 +354,7 @@ namespace Norrarel.ToolsPrograms.QuadroDrawer.Box
 
                 // Here the offset is not divided by the scale, so the title gap is scaled together
                 // with the board.
-                Gridmng.Offsett = new Point(Gridmng.Offsett.X, (int)(float)QuadroDrawingPoint.Y);
+                Gridmng.Offsett = new Point(Gridmng.Offsett.X, QuadroDrawingPoint.Y);
                 Gridmng.DrawGridWithoutVertical(bitgraph);
 
                 //disegna i componenti
@@ -434,7 +434,7 @@ namespace Norrarel.ToolsPrograms.QuadroDrawer.Box
             if (quadro.Measures.NomeQuadro == string.Empty || quadro.Measures.NomeQuadro == null)
                 QuadroDrawingPoint.Y = ymargin;
 
-            Gridmng.Offsett = new Point(Gridmng.Offsett.X, (int)(float)QuadroDrawingPoint.Y);
+            Gridmng.Offsett = new Point(Gridmng.Offsett.X, QuadroDrawingPoint.Y);
             Gridmng.DrawGridWithoutVertical(g);
 
             //disegna i componenti
