@@ -57,7 +57,7 @@ namespace Norrarel
         private void WorkPanel_Load(object sender, System.EventArgs e)
         {
             this.tabControl1.Click += new System.EventHandler(this.tabControl1_Click);
-            this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_TabIndexChanged );
+            this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged );
             
             foreach (Control c in this.Controls)
             {
@@ -122,7 +122,7 @@ namespace Norrarel
 
         #region Toolstrip Management
 
-        private void tabControl1_TabIndexChanged(object sender, EventArgs e)
+        private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (cb != null)
                 cb(GetToolstripType());
@@ -152,7 +152,7 @@ namespace Norrarel
                 this.Selected();
 
             // for manage toolstrip
-            tabControl1_TabIndexChanged(sender, e);
+            tabControl1_SelectedIndexChanged(sender, e);
 
             // Refresh Quadri
             material1.RefreshQuadri();
