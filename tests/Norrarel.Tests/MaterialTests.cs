@@ -83,10 +83,18 @@ public class MaterialTests
 		Quadro q = new TreeManager().ConvertFromRawDataToQuadro(tv, new QuadroMeasures(), new BoxDisposition());
 		var m = New(new List<Quadro> { q });
 		F<ComboBox>(m, "comboBox_MaterialType").SelectedIndex = 1;
-		TreeNode mt = F<TreeView>(Panel(m), "treeViewQuadri", typeof(SchemaViewer)).Nodes[0].Nodes[0];
+		TreeView tree = F<TreeView>(Panel(m), "treeViewQuadri", typeof(SchemaViewer));
+		TreeNode mt = tree.Nodes[0].Nodes[0];
 		Refused(() => Insert(m));
 		Assert.Equal(0, Grid(m).Rows.Count);
 		mt.Nodes[0].Checked = true;
+		mt.Nodes[1].Checked = true;
+		// Selecting a ticked component keeps its tick; "Non considerare" clears it
+		tree.SelectedNode = mt.Nodes[1];
+		Assert.True(mt.Nodes[1].Checked);
+		F<ToolStripMenuItem>(Panel(m), "nonConsiderareToolStripMenuItem", typeof(SchemaViewer)).PerformClick();
+		Assert.False(mt.Nodes[1].Checked);
+		F<ToolStripMenuItem>(Panel(m), "consideraToolStripMenuItem", typeof(SchemaViewer)).PerformClick();
 		mt.Nodes[1].Checked = true;
 		Insert(m);
 		Assert.Equal("2", Assert.Single(Grid(m).Rows.Cast<DataGridViewRow>()).Cells[3].Value);

@@ -271,12 +271,12 @@ namespace Norrarel.Material.MaterialItemTypes.Schema
                 {
                     consideraToolStripMenuItem.Enabled = true;
                     nonConsiderareToolStripMenuItem.Enabled = false;
+                    CurrentNode.Checked = false;
                 }
                 else
                 {
                     consideraToolStripMenuItem.Enabled = false;
                     nonConsiderareToolStripMenuItem.Enabled = true;
-                    CurrentNode.Checked = false;
                 }
             }
         }
